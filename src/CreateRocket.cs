@@ -1,0 +1,239 @@
+/*
+ * Moves a rocket upward each frame and, when it touches an obstacle, blasts every obstacle within
+ * 1.5 units as well as the one it hit. For each blasted obstacle it reads the effect prefab,
+ * material and scale from that obstacle's RocketEffect child, spawns the effect under the obstacle
+ * parent, and then destroys the obstacle. DestroySnake runs before each obstacle is removed so
+ * that a ring of special obstacles keeps valid start and end names. Start must find the obstacle
+ * parent before the first collision, and the rocket destroys itself after a single hit.
+ */
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class CreateRocket : MonoBehaviour
+{
+	private void Start()
+	{
+		// The path is looked up once; the trigger handler searches this object for nearby
+		// obstacles and parents every spawned effect under it.
+		this.mObstacleParent = GameObject.Find("ThroughSceneCanvas/ThroughParent/ObstacleParent").gameObject;
+	}
+
+	private void Update()
+	{
+		// Only an object named exactly CreateRocket moves; Translate works in local space, so at
+		// 60 frames per second it advances about 10 × 1/60 ≈ 0.17 units along its own up axis per
+		// frame.
+		if (this.mIsMove && base.gameObject.name == "CreateRocket")
+		{
+			base.transform.Translate(Vector3.up * this.mMoveSpeed * Time.deltaTime);
+		}
+	}
+
+	private void OnTriggerEnter(Collider collider)
+	{
+		// Reacts only to colliders tagged Obstacle, and only on an object named exactly
+		// CreateRocket.
+		if (base.gameObject.name == "CreateRocket" && collider.gameObject.tag == "Obstacle")
+		{
+			// Stopping movement and disabling the box collider hold the rocket still and stop
+			// further trigger calls in the time before Destroy takes effect at the end of the
+			// frame.
+			this.mIsMove = false;
+			GamePool.SpawnPlayAudio_导弹炸的声音(this);
+			base.GetComponent<BoxCollider>().enabled = false;
+			List<GameObject> list = new List<GameObject>();
+			// The blast centre is the rocket's position at the moment of contact.
+			Vector3 position = base.transform.position;
+			// With special obstacles enabled, only obstacles under the first SpecialObstaclesType
+			// found below the parent are considered; otherwise every Obstacles component under the
+			// parent is considered.
+			if (GamePref.sInstance.mCreateSpecialObstacles)
+			{
+				Obstacles[] componentsInChildren = this.mObstacleParent.GetComponentInChildren<SpecialObstaclesType>().GetComponentsInChildren<Obstacles>();
+				for (int i = 0; i < componentsInChildren.Length; i++)
+				{
+					// The comparison is strict: an obstacle 1.2 units away is blasted, but one
+					// exactly 1.5 away is not.
+					if (Vector3.Distance(position, componentsInChildren[i].gameObject.transform.position) < 1.5f)
+					{
+						list.Add(componentsInChildren[i].gameObject);
+					}
+				}
+			}
+			else
+			{
+				Obstacles[] componentsInChildren2 = this.mObstacleParent.GetComponentsInChildren<Obstacles>();
+				for (int j = 0; j < componentsInChildren2.Length; j++)
+				{
+					if (Vector3.Distance(position, componentsInChildren2[j].gameObject.transform.position) < 1.5f)
+					{
+						list.Add(componentsInChildren2[j].gameObject);
+					}
+				}
+			}
+			// Each pass handles the head of the list and then removes it, until the list is empty.
+			while (list != null && list.Count > 0)
+			{
+				this.DestroySnake(list[0]);
+				GameObject rocketEffect = list[0].gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial = list[0].gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float mRocketEffectScale = list[0].gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				// A missing effect only skips the visuals; the obstacle is still destroyed below.
+				if (rocketEffect != null)
+				{
+					// Layers are written onto the source effect object before it is copied, so the
+					// instance inherits the layer of the collider that was hit.
+					Transform[] componentsInChildren3 = rocketEffect.GetComponentsInChildren<Transform>();
+					for (int k = 0; k < componentsInChildren3.Length; k++)
+					{
+						componentsInChildren3[k].gameObject.layer = collider.gameObject.layer;
+					}
+					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
+					gameObject.transform.parent = this.mObstacleParent.transform;
+					// Scale is reset to 1 after reparenting, and then each CandyEffect child is
+					// multiplied by the obstacle's mRocketEffectScale; for example, a child at
+					// scale 2 with a factor of 0.5 ends at 1.
+					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
+					gameObject.transform.position = list[0].gameObject.transform.position;
+					CandyEffect[] componentsInChildren4 = gameObject.GetComponentsInChildren<CandyEffect>();
+					for (int l = 0; l < componentsInChildren4.Length; l++)
+					{
+						componentsInChildren4[l].transform.localScale = componentsInChildren4[l].transform.localScale * mRocketEffectScale;
+					}
+					if (showMaterial != null)
+					{
+						Renderer[] componentsInChildren5 = gameObject.GetComponentsInChildren<Renderer>();
+						for (int m = 0; m < componentsInChildren5.Length; m++)
+						{
+							componentsInChildren5[m].material = showMaterial;
+						}
+					}
+				}
+				UnityEngine.Object.Destroy(list[0].gameObject);
+				list.RemoveAt(0);
+			}
+			// The hit collider also gets the effect. If it carries Obstacles, it is the obstacle;
+			// otherwise its parent is treated as the obstacle.
+			if (collider.gameObject.GetComponent<Obstacles>() != null)
+			{
+				this.DestroySnake(collider.gameObject);
+				GameObject rocketEffect2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float mRocketEffectScale2 = collider.gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				Transform[] componentsInChildren6 = rocketEffect2.GetComponentsInChildren<Transform>();
+				for (int n = 0; n < componentsInChildren6.Length; n++)
+				{
+					componentsInChildren6[n].gameObject.layer = collider.gameObject.layer;
+				}
+				GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect2);
+				gameObject2.transform.parent = this.mObstacleParent.transform;
+				gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+				gameObject2.transform.position = collider.transform.position;
+				CandyEffect[] componentsInChildren7 = gameObject2.GetComponentsInChildren<CandyEffect>();
+				for (int num = 0; num < componentsInChildren7.Length; num++)
+				{
+					componentsInChildren7[num].transform.localScale = componentsInChildren7[num].transform.localScale * mRocketEffectScale2;
+				}
+				if (showMaterial2 != null)
+				{
+					Renderer[] componentsInChildren8 = gameObject2.GetComponentsInChildren<Renderer>();
+					for (int num2 = 0; num2 < componentsInChildren8.Length; num2++)
+					{
+						componentsInChildren8[num2].material = showMaterial2;
+					}
+				}
+				UnityEngine.Object.Destroy(collider.gameObject);
+			}
+			else
+			{
+				// In this branch the effect settings come from the parent's RocketEffect, the
+				// effect is placed at the parent's position, and DestroySnake is not run.
+				GameObject rocketEffect3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float mRocketEffectScale3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				Transform[] componentsInChildren9 = rocketEffect3.GetComponentsInChildren<Transform>();
+				for (int num3 = 0; num3 < componentsInChildren9.Length; num3++)
+				{
+					componentsInChildren9[num3].gameObject.layer = collider.gameObject.layer;
+				}
+				GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect3);
+				gameObject3.transform.parent = this.mObstacleParent.transform;
+				gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
+				gameObject3.transform.position = collider.gameObject.transform.parent.transform.position;
+				CandyEffect[] componentsInChildren10 = gameObject3.GetComponentsInChildren<CandyEffect>();
+				for (int num4 = 0; num4 < componentsInChildren10.Length; num4++)
+				{
+					componentsInChildren10[num4].transform.localScale = componentsInChildren10[num4].transform.localScale * mRocketEffectScale3;
+				}
+				if (showMaterial3 != null)
+				{
+					Renderer[] componentsInChildren11 = gameObject3.GetComponentsInChildren<Renderer>();
+					for (int num5 = 0; num5 < componentsInChildren11.Length; num5++)
+					{
+						componentsInChildren11[num5].material = showMaterial3;
+					}
+				}
+				// Destroying the parent removes the hit collider along with it.
+				UnityEngine.Object.Destroy(collider.gameObject.transform.parent.gameObject);
+			}
+			// One impact uses up the rocket.
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+	}
+
+	/// <summary>
+	/// Keeps the end markers of a ring of special obstacles valid when one marker is removed.
+	/// Removing SingleCircularStart passes that name to the first non-null entry at indices 1 to 12
+	/// of the parent's child array; removing SingleCircularEnd scans from 13 down to 1. If that
+	/// neighbour already holds the opposite marker, it becomes SingleCircularStartEnd, so one
+	/// obstacle is both ends. Other names are left unchanged, and the end scan needs the array to
+	/// have at least 14 entries.
+	/// </summary>
+	private void DestroySnake(GameObject go)
+	{
+		if (go.name == "SingleCircularStart")
+		{
+			GameObject[] childObstacles = go.transform.parent.gameObject.GetComponent<SpecialObstaclesType>().getchildObstacles();
+			for (int i = 1; i < 13; i++)
+			{
+				if (childObstacles[i] != null)
+				{
+					if (childObstacles[i].name == "SingleCircularEnd")
+					{
+						childObstacles[i].name = "SingleCircularStartEnd";
+						break;
+					}
+					childObstacles[i].name = "SingleCircularStart";
+					break;
+				}
+			}
+		}
+		if (go.name == "SingleCircularEnd")
+		{
+			GameObject[] childObstacles2 = go.transform.parent.gameObject.GetComponent<SpecialObstaclesType>().getchildObstacles();
+			for (int j = 13; j > 0; j--)
+			{
+				if (childObstacles2[j] != null)
+				{
+					if (childObstacles2[j].name == "SingleCircularStart")
+					{
+						childObstacles2[j].name = "SingleCircularStartEnd";
+						break;
+					}
+					childObstacles2[j].name = "SingleCircularEnd";
+					break;
+				}
+			}
+		}
+	}
+
+	private GameObject mObstacleParent;
+
+	/// <summary>
+	/// Measured in units per second along local up.
+	/// </summary>
+	private float mMoveSpeed = 10f;
+
+	private bool mIsMove = true;
+}
