@@ -1,6 +1,5 @@
 using UnityEngine;
 using RENLAVO;
-using SpawnHelper;
 
 /// <summary>
 /// Extension helpers over DDPool. Each one hard-codes an asset name or path, so moving or renaming

@@ -348,7 +348,7 @@ public class ThroughSceneAI : MonoBehaviour
                 mObstacleParent.GetComponentInChildren<SpecialObstaclesType>().SetIsRoate(true);
             }
             mStaticPropEnergyTimer = 0;
-            (mSliderGameObjects[0].transform.DOLocalMove(tempPosition, 0.5f));
+            mSliderGameObjects[0].transform.DOLocalMove(tempPosition, 0.5f);
         });
     }
     #endregion
@@ -384,7 +384,7 @@ public class ThroughSceneAI : MonoBehaviour
             // timer is zeroed and the bar slides back.
             DDEvent.SendEvent(GameEventType.NarrowCoinTrigger_缩小触发器);
             mMagnetEnergyTimer = 0;
-            (mSliderGameObjects[1].transform.DOLocalMove(tempPosition, 0.5f));
+            mSliderGameObjects[1].transform.DOLocalMove(tempPosition, 0.5f);
         });
     }
     #endregion
@@ -446,7 +446,7 @@ public class ThroughSceneAI : MonoBehaviour
                 }
             }
             mPressPropEnergyTimer = 0;
-            (mSliderGameObjects[2].transform.DOLocalMove(tempPosition, 0.5f));
+            mSliderGameObjects[2].transform.DOLocalMove(tempPosition, 0.5f);
         });
 
 

@@ -2,7 +2,6 @@ namespace RENLAVO {
     using UnityEngine;
     using System;
     using System.IO;
-    using MiniJSON;
     using RENLAVO;
     using UnityEngine.UI;
 

@@ -2,8 +2,6 @@ namespace RENLAVO {
     using UnityEngine;
     using System;
     using System.Collections.Generic;
-    using TNetSdk;
-    using MiniJSON;
     using System.Text;
 
     /// <summary>
