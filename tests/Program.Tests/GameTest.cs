@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Each test gets a fresh player with PlayerPrefs in its own temporary folder, and the game's
+/// singletons as a new process would find them. Exceptions that scripts log are collected.
+/// </summary>
+public abstract class GameTest : IDisposable
+{
+    protected readonly List<string> Exceptions = new List<string>();
+    readonly string mFolder = Path.Combine(Path.GetTempPath(), "program-tests-" + Guid.NewGuid().ToString("N"));
+
+    protected GameTest()
+    {
+        Environment.SetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH", mFolder);
+        Restart();
+    }
+
+    /// <summary>A player restart: objects and unsaved PlayerPrefs are gone, saved ones stay.</summary>
+    protected void Restart()
+    {
+        Player.Start();
+        Application.logMessageReceived += (text, stack, type) =>
+        {
+            if (type == LogType.Exception)
+            {
+                Exceptions.Add(text + "\n" + stack);
+            }
+        };
+        ResetStatic(typeof(GamePref), "_pref", null);
+    }
+
+    protected static void ResetStatic(Type type, string field, object value) =>
+        type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
+
+    /// <summary>Frames of 1/60 s for the given time.</summary>
+    protected static void Run(float seconds)
+    {
+        for (int i = 0; i < Math.Round(seconds * 60); i++)
+        {
+            Player.Frame();
+        }
+    }
+
+    public virtual void Dispose()
+    {
+        if (Directory.Exists(mFolder))
+        {
+            Directory.Delete(mFolder, true);
+        }
+    }
+}
