@@ -4,6 +4,13 @@ using UnityEngine;
 namespace RENLAVO
 {
     /// <summary>
+    /// The ad service: banner, reward and page ads together.
+    /// </summary>
+    public interface IDDAD : IDDAdBanner, IDDAdReward, IDDAdPage
+    {
+    }
+
+    /// <summary>
     /// 广告
     /// </summary>
     public interface IDDAdBanner

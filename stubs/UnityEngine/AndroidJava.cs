@@ -32,7 +32,15 @@ namespace UnityEngine
         /// <summary>Serves javaClassName with the static members of type until the next Player.Start.</summary>
         public static void Register(string javaClassName, Type type) => sRegistered[javaClassName] = type;
 
-        internal static void Reset() => sRegistered.Clear();
+        /// <summary>A new player forgets the registrations and the Java side's state.</summary>
+        internal static void Reset()
+        {
+            sRegistered.Clear();
+            com.dd.DDNorriNiaIAP.Reset();
+            com.dd.DDNorriNiaAD.Reset();
+            com.dd.DDHXUtil.Reset();
+            com.baidu.mobstat.StatService.Reset();
+        }
 
         static Type Lookup(string className)
         {

@@ -31,6 +31,17 @@ public abstract class GameTest : IDisposable
             }
         };
         ResetStatic(typeof(GamePref), "_pref", null);
+        ResetStatic(typeof(GameGlobalInit), "sIsInited", false);
+        ResetStatic(typeof(RENLAVO.DDInterface), "_sInstance", null);
+        ResetStatic(typeof(RENLAVO.DDAd), "_sInstance", null);
+        ResetStatic(typeof(RENLAVO.DDIap), "_sInstance", null);
+        ResetStatic(typeof(RENLAVO.DDBaiduMTJ), "sBaiduMTjClazz", null);
+        ResetStatic(typeof(RENLAVO.DDBaiduMTJ), "sUnityPlayerActivityContext", null);
+        ResetStatic(typeof(RENLAVO.DDBaiduMTJ), "sIsGotJavaClass", false);
+        ResetStatic(typeof(RENLAVO.DDHXUtil), "sClz", null);
+        ResetStatic(typeof(RENLAVO._DDUploadInfo), "sLastTime", 0f);
+        ResetStatic(typeof(RENLAVO._DDUploadInfo), "sPageShowInterval", 30);
+        ResetStatic(typeof(RENLAVO.DDLang), "sLangType", RENLAVO.DDLang.LangType.auto);
     }
 
     protected static void ResetStatic(Type type, string field, object value) =>

@@ -1,0 +1,10 @@
+namespace RENLAVO
+{
+    public static class DDMoreApps
+    {
+        public static void Open()
+        {
+            DDInterface.sInstance.moreapps.Open();
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
+using com.baidu.mobstat;
+using com.dd;
+using RENLAVO;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>A store that accepts every purchase; it stands for the paid billing plug-in.</summary>
+public static class PaidStore
+{
+    public static void RegComsumable(string itemId) { }
+    public static void Init() { }
+    public static void Buy(string itemId) =>
+        com.unity3d.player.UnityPlayer.UnitySendMessage("__DDNorriniaIAP", "OnBuyComplete", itemId + "*/*");
+}
+
+public class ServicesTests : GameTest
+{
+    public ServicesTests() => SceneManager.LoadScene("main");
+
+    [Fact]
+    public void PurchaseIsRefusedByTheUnpaidStoreAndGoesThroughWithAPaidOne()
+    {
+        var results = new List<string>();
+        IDDIAPCallback.OnBuy record = (item, error) => results.Add(item + ":" + (error ?? "null"));
+        DDIap.sInstance.RegComsumable可消耗("item01");
+        DDIap.sInstance.Init();
+        DDIap.sInstance.Buy("item01", record);
+        Assert.Empty(results);
+        Player.Frame();
+        Assert.Equal("item01:Billing is unavailable on this device", Assert.Single(results));
+
+        Restart();
+        AndroidJavaObject.Register("com.dd.DDNorriNiaIAP", typeof(PaidStore));
+        SceneManager.LoadScene("main");
+        DDIap.sInstance.Buy("item02", record);
+        Player.Frame();
+        Assert.Equal("item02:", results[1]);
+    }
+
+    [Fact]
+    public void NorriniaAdsShowOnceASecondAndCallBackWhenTheJavaSideIsDone()
+    {
+        var ad = (DDNorriniaAD)DDInterface.sInstance.ad;
+        var results = new List<string>();
+        ad.RewardAdShow(ok => results.Add("early " + ok));
+        Assert.Equal(new[] { "early False" }, results);
+
+        Run(1.1f);
+        ad.RewardAdShow(ok => results.Add("reward " + ok));
+        ad.PageAdShowNow立刻无条件显示(ok => results.Add("page " + ok));
+        Assert.Equal(new[] { "early False", "page False" }, results);
+        Player.Frame();
+        Assert.Equal(new[] { "early False", "page False", "reward True" }, results);
+        Assert.Equal(1, DDNorriNiaAD.rewardAdsShown);
+        Assert.Equal(0, DDNorriNiaAD.pageAdsShown);
+    }
+
+    [Fact]
+    public void PageAdsArePacedAndRemovedAdsStayRemovedAfterARestart()
+    {
+        var results = new List<bool>();
+        Run(1.1f);
+        DDAd.sInstance.PageAdShow40Sec间隔上次显示40秒(results.Add);
+        Run(20);
+        DDAd.sInstance.PageAdShow40Sec间隔上次显示40秒(results.Add);
+        Assert.Equal(new[] { true, false }, results);
+        Run(21);
+        DDAd.sInstance.PageAdShow40Sec间隔上次显示40秒();
+        Player.Frame();
+        Assert.Equal(2, DDNorriNiaAD.pageAdsShown);
+
+        DDAd.sInstance.SetBuyNoADSuccess(true);
+        Run(1.1f);
+        Restart();
+        SceneManager.LoadScene("main");
+        Run(1.1f);
+        Assert.True(DDAd.IsNoAd());
+        DDAd.sInstance.BannerAdShow(true);
+        DDAd.sInstance.PageAdShowNow立刻无条件显示(results.Add);
+        Assert.Equal(new[] { true, false, false }, results);
+        Player.Frame();
+        Assert.False(DDNorriNiaAD.bannerShown);
+        Assert.Equal(0, DDNorriNiaAD.pageAdsShown);
+    }
+
+    [Fact]
+    public void AnalyticsEventsReachStatServiceOnceTheAdFacadeHasStartedIt()
+    {
+        DDAnalytics.LogEvent("Before.Start()");
+        DDGlobalData.XQ_BAIDU_MTJ_ID = "mtj-key";
+        DDGlobalData.XQ_BAIDU_MTJ_CHANNEL = string.Empty;
+        Assert.NotNull(DDAd.sInstance);
+        DDAnalytics.LogEvent("Shop.Buy(Gem)");
+
+        Assert.True(StatService.started);
+        Assert.Equal("mtj-key", StatService.appKey);
+        Assert.Equal(new[] { "UMENG_CHANNEL" }, com.dd.DDHXUtil.keysAsked);
+        Assert.Equal(new[] { "任意事件: Shop BuyGem" }, StatService.events);
+    }
+
+    [Fact]
+    public void StartupReportReachesTheLoopbackServerAndItsIntervalIsKept()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        using var server = new HttpListener();
+        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        server.Start();
+        string requested = null;
+        Task serve = Task.Run(async () =>
+        {
+            HttpListenerContext context = await server.GetContextAsync();
+            requested = context.Request.Url.PathAndQuery;
+            using (var writer = new StreamWriter(context.Response.OutputStream))
+            {
+                writer.Write("[ad]\n; server settings\nPageShowInterval = 45\n");
+            }
+        });
+        Environment.SetEnvironmentVariable("UNITY_WWW_LOOPBACK", "127.0.0.1:" + port);
+        try
+        {
+            DDIap.sInstance.pGlobalAppNum = 1014;
+            Assert.NotNull(DDAd.sInstance);
+            for (int i = 0; i < 600 && _DDUploadInfo.GetPageInterval() == 30; i++)
+            {
+                Player.Frame();
+                System.Threading.Thread.Sleep(5);
+            }
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("UNITY_WWW_LOOPBACK", null);
+        }
+        Assert.True(serve.Wait(5000));
+        Assert.StartsWith("/ddad/adv3_20190212/start.php?adv=2&", requested);
+        Assert.Contains("&appnum=1014&", requested);
+        Assert.Equal(45, _DDUploadInfo.GetPageInterval());
+    }
+}
