@@ -50,6 +50,7 @@ public class MainAI : MonoBehaviour
 
 
     void Awake() {
+        GameGlobalInit.Init();
         // Skin and coin events refresh this menu while it is open.
         RENLAVO.DDEvent.AddListener(this, GameEventType.ShowSnakeType_修改蛇的皮肤类型, ShowSnakeType);
         RENLAVO.DDEvent.AddListener(this, GameEventType.ChangeCoin_修改金币的个数, ChangeCoin);

@@ -14,7 +14,7 @@ namespace DG.Tweening
 
     public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast }
+    public enum RotateMode { Fast, FastBeyond360 }
 
     public abstract class Tween
     {
@@ -293,6 +293,23 @@ namespace DG.Tweening
             Quaternion start = default, end = Quaternion.Euler(endValue);
             return new Tweener(target, duration, () => start = target.rotation,
                 e => target.rotation = Quaternion.Slerp(start, end, e));
+        }
+
+        /// <summary>
+        /// Turns the local rotation to the given Euler angles; FastBeyond360 moves the angles
+        /// themselves, so a turn of 360 or more goes all the way round.
+        /// </summary>
+        public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
+        {
+            Quaternion start = default, end = Quaternion.Euler(endValue);
+            Vector3 startAngles = default;
+            return new Tweener(target, duration, () =>
+            {
+                start = target.localRotation;
+                startAngles = target.localEulerAngles;
+            }, e => target.localRotation = mode == RotateMode.FastBeyond360
+                ? Quaternion.Euler(Vector3.LerpUnclamped(startAngles, endValue, e))
+                : Quaternion.Slerp(start, end, e));
         }
 
         public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)

@@ -44,6 +44,23 @@ public abstract class GameTest : IDisposable
         ResetStatic(typeof(RENLAVO.DDLang), "sLangType", RENLAVO.DDLang.LangType.auto);
     }
 
+    /// <summary>Sets a [SerializeField] field by name, as the scene would.</summary>
+    protected static void Set(object target, string field, object value) => FieldOf(target, field).SetValue(target, value);
+
+    protected static T Get<T>(object target, string field) => (T)FieldOf(target, field).GetValue(target);
+
+    static FieldInfo FieldOf(object target, string field) =>
+        target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+
+    /// <summary>A new object under parent (a root when null), inactive until the caller wakes it.</summary>
+    protected static GameObject Make(string name, Transform parent = null, bool active = true, params Type[] components)
+    {
+        var go = new GameObject(name, components);
+        go.transform.SetParent(parent, false);
+        go.SetActive(active);
+        return go;
+    }
+
     protected static void ResetStatic(Type type, string field, object value) =>
         type.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).SetValue(null, value);
 
