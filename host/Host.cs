@@ -52,6 +52,12 @@ public static class Host
     {
         Player.Start();
         Application.logMessageReceived += (text, stack, type) => log.Add(type == LogType.Log ? text : type + ": " + text);
+        LoadMain();
+    }
+
+    /// <summary>Loads the first scene, "main", with its objects made as it loads.</summary>
+    public static void LoadMain()
+    {
         SceneManager.sceneLoaded += (scene, mode) =>
         {
             if (scene.name == "main")

@@ -11,16 +11,19 @@ namespace com.dd
     public static class DDNorriNiaIAP
     {
         const string Receiver = "__DDNorriniaIAP";
-        static readonly HashSet<string> sRegistered = new HashSet<string>();
 
-        public static void RegComsumable(string itemId) => sRegistered.Add(itemId);
-        public static void RegNonComsumable(string itemId) => sRegistered.Add(itemId);
-        public static void RegSubscription(string itemId) => sRegistered.Add(itemId);
+        /// <summary>The items the game registered, for a host or test to read.</summary>
+        public static readonly HashSet<string> registered = new HashSet<string>();
+        public static bool initialised { get; private set; }
+
+        public static void RegComsumable(string itemId) => registered.Add(itemId);
+        public static void RegNonComsumable(string itemId) => registered.Add(itemId);
+        public static void RegSubscription(string itemId) => registered.Add(itemId);
 
         /// <summary>Nothing was ever bought, so no bought list is sent.</summary>
         public static void RegFindBoughtDelay() { }
 
-        public static void Init() { }
+        public static void Init() => initialised = true;
 
         public static void Buy(string itemId) =>
             com.unity3d.player.UnityPlayer.UnitySendMessage(Receiver, "OnBuyComplete", itemId + "*/*" + "Billing is unavailable on this device");
@@ -32,6 +35,10 @@ namespace com.dd
         public static string GetProductName(string itemId) => string.Empty;
         public static string GetProductPrice(string itemId) => string.Empty;
 
-        internal static void Reset() => sRegistered.Clear();
+        internal static void Reset()
+        {
+            registered.Clear();
+            initialised = false;
+        }
     }
 }

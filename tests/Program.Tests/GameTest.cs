@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 /// <summary>
 /// Each test gets a fresh player with PlayerPrefs in its own temporary folder, and the game's
@@ -59,6 +61,88 @@ public abstract class GameTest : IDisposable
         go.transform.SetParent(parent, false);
         go.SetActive(active);
         return go;
+    }
+
+    /// <summary>
+    /// A canvas root named canvas with a child named ai holding T and the scene's
+    /// ButtonController. Every serialized field of T gets a blank object the way the scene would
+    /// give one (see Fill). setup may change fields before T wakes.
+    /// </summary>
+    protected static T Build<T>(string canvas, string ai, Action<T> setup = null) where T : MonoBehaviour
+    {
+        Transform root = Make(canvas, null, true, typeof(RectTransform)).transform;
+        GameObject go = Make(ai, root, false, typeof(RectTransform));
+        T script = go.AddComponent<T>();
+        go.AddComponent<ButtonController>();
+        Fill(script, root);
+        setup?.Invoke(script);
+        go.SetActive(true);
+        return script;
+    }
+
+    /// <summary>
+    /// Gives every [SerializeField] or public field of script that holds an object a blank one
+    /// under parent, named after the field: a GameObject gets the UI components the game asks
+    /// for (Image, Button, Text, Slider, Animator), a component field an object with that
+    /// component, a sprite or material a placeholder, and an array 16 of them.
+    /// </summary>
+    protected static void Fill(MonoBehaviour script, Transform parent)
+    {
+        const BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly;
+        foreach (FieldInfo f in script.GetType().GetFields(flags))
+        {
+            if (!f.IsPublic && !f.IsDefined(typeof(SerializeField)))
+            {
+                continue;
+            }
+            Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            Func<string, object> blank = Blank(type, parent);
+            if (blank == null)
+            {
+                continue;
+            }
+            if (f.FieldType.IsArray)
+            {
+                Array array = Array.CreateInstance(type, 16);
+                for (int i = 0; i < array.Length; i++)
+                {
+                    array.SetValue(blank(f.Name + i), i);
+                }
+                f.SetValue(script, array);
+            }
+            else
+            {
+                f.SetValue(script, blank(f.Name));
+            }
+        }
+    }
+
+    static Func<string, object> Blank(Type type, Transform parent)
+    {
+        if (type == typeof(GameObject))
+        {
+            return name => Make(name, parent, true, typeof(RectTransform), typeof(Image), typeof(Button), typeof(Text), typeof(Slider), typeof(Animator));
+        }
+        if (typeof(Component).IsAssignableFrom(type))
+        {
+            return name => Make(name, parent, true, typeof(RectTransform)).AddComponent(type);
+        }
+        if (type == typeof(Sprite))
+        {
+            return name => Resources.Load<Sprite>(name);
+        }
+        if (type == typeof(Material))
+        {
+            return name => Resources.Load<Material>(name);
+        }
+        return null;
+    }
+
+    /// <summary>A click as the scene binds it: the event system selects the button, then its handler runs.</summary>
+    protected static void Click(GameObject button, Action handler)
+    {
+        EventSystem.current.SetSelectedGameObject(button);
+        handler();
     }
 
     protected static void ResetStatic(Type type, string field, object value) =>
