@@ -83,8 +83,9 @@ public abstract class GameTest : IDisposable
     /// <summary>
     /// Gives every [SerializeField] or public field of script that holds an object a blank one
     /// under parent, named after the field: a GameObject gets the UI components the game asks
-    /// for (Image, Button, Text, Slider, Animator), a component field an object with that
-    /// component, a sprite or material a placeholder, and an array 16 of them.
+    /// for (Image, Button, Text, Slider, Animator, a renderer), an engine component field an
+    /// object with that component, a sprite or material a placeholder, and an array 16 of them.
+    /// Fields holding the game's own scripts are left to the caller.
     /// </summary>
     protected static void Fill(MonoBehaviour script, Transform parent)
     {
@@ -121,9 +122,14 @@ public abstract class GameTest : IDisposable
     {
         if (type == typeof(GameObject))
         {
-            return name => Make(name, parent, true, typeof(RectTransform), typeof(Image), typeof(Button), typeof(Text), typeof(Slider), typeof(Animator));
+            return name => Make(name, parent, true, typeof(RectTransform), typeof(Image), typeof(Button), typeof(Text),
+                typeof(Slider), typeof(Animator), typeof(MeshRenderer));
         }
-        if (typeof(Component).IsAssignableFrom(type))
+        if (typeof(Transform).IsAssignableFrom(type))
+        {
+            return name => Make(name, parent, true, typeof(RectTransform)).transform;
+        }
+        if (typeof(Component).IsAssignableFrom(type) && type.Assembly == typeof(Component).Assembly)
         {
             return name => Make(name, parent, true, typeof(RectTransform)).AddComponent(type);
         }

@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using RENLAVO;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class GameJobsTests : GameSceneTest
+{
+    [Fact]
+    public void Job08_TapOnTheMenuStartsALevelAndATouchAfterSuccessTheNext()
+    {
+        Host.LoadMain();
+        Player.Frame();
+        GameObject background = GameObject.Find("MainSceneCanvas");
+        EventSystem.current.pointerHits.Add(GameObject.Find("MainSceneCanvas/MainSceneSettingButton"));
+        Input.SetMouseButton(0, true);
+        Player.Frame();
+        Input.SetMouseButton(0, false);
+        Player.Frame();
+        Assert.Equal("main", SceneManager.GetSceneAt(0).name);
+
+        EventSystem.current.pointerHits.Clear();
+        EventSystem.current.pointerHits.Add(background);
+        Input.SetMouseButton(0, true);
+        Player.Frame();
+        Input.SetMouseButton(0, false);
+        Run(0.1f);
+        Assert.Equal(1, SceneManager.sceneCount);
+        Assert.Equal("GameScene", SceneManager.GetSceneAt(0).name);
+        Assert.StartsWith("GameType", Controller.name);
+        Assert.Equal(GamePref.GameState.PlayGame, GamePref.sInstance.mGameState);
+        Assert.InRange(GamePref.sInstance.mSnakeBodyCount, 2, 3);
+        Assert.InRange(GamePref.sInstance.mSubCandyNumber, 10, 30);
+        Assert.Equal(GamePref.sInstance.mSubCandyNumber, GamePref.sInstance.mCreateSnakeGameObjects.Count);
+
+        GamePref.sInstance.mGameState = GamePref.GameState.GameSuccseeed;
+        int level = GamePref.sInstance.MaxOpenedLevel;
+        Touch(true, 500);
+        Run(0.1f);
+        Assert.Equal(level + 1, GamePref.sInstance.MaxOpenedLevel);
+        Assert.Equal(GamePref.GameState.PlayGame, GamePref.sInstance.mGameState);
+        Assert.Empty(Exceptions);
+    }
+
+    /// <summary>
+    /// The steering turn of the snake's pivot over one frame, in degrees, positive when it turns
+    /// about the axis from the snake to the centre (a left turn).
+    /// </summary>
+    static float TurnInOneFrame()
+    {
+        Transform pivot = Get<GameObject>(Controller, "mSnakeParent").transform;
+        Quaternion before = pivot.rotation;
+        Player.Frame();
+        Quaternion delta = pivot.rotation * Quaternion.Inverse(before);
+        float angle = Quaternion.Angle(before, pivot.rotation);
+        return Vector3.Dot(new Vector3(delta.x, delta.y, delta.z), -Head.transform.position) < 0 ? -angle : angle;
+    }
+
+    [Fact]
+    public void Job09_FirstTouchRevealsFoodAndTouchesSteerBySideAndDistance()
+    {
+        StartLevel();
+        Assert.False(GamePref.sInstance.mIsCreateSnakeFood);
+        Assert.DoesNotContain(GamePref.sInstance.mCreateSnakeGameObjects, c => c.activeSelf);
+
+        Touch(true, 360 - 105);
+        Assert.True(GamePref.sInstance.mIsCreateSnakeFood);
+        int shown = GamePref.sInstance.mCreateSnakeGameObjects.FindAll(c => c.activeSelf).Count;
+        Assert.Equal(GamePref.sInstance.mCanCreateSnakeFoodCount, shown);
+        Assert.True(shown > 0);
+
+        // 126 degrees a second, scaled by distance from the centre: 105 units is half speed.
+        Assert.Equal(126f / 60 / 2, TurnInOneFrame(), 2);
+        Touch(false, 360 - 105);
+        Assert.Equal(0, TurnInOneFrame(), 2);
+        Touch(true, 360 + 300);
+        Assert.Equal(-126f / 60, TurnInOneFrame(), 2);
+        Assert.Empty(Exceptions);
+    }
+
+    static Collider Pickup(string prefab)
+    {
+        GameObject go = Object.Instantiate(Resources.Load<GameObject>("Test/" + prefab));
+        go.transform.SetParent(Controller.GetPropParent().transform, false);
+        return go.GetComponent<Collider>();
+    }
+
+    /// <summary>Eats shown candies, one a frame, leaving kept alone.</summary>
+    static void EatCandies(Collider head, GameObject kept, int count)
+    {
+        for (int i = 0; i < count; i++)
+        {
+            GameObject candy = GamePref.sInstance.mCreateSnakeGameObjects.Find(c => c.activeSelf && c != kept);
+            Player.TriggerEnter(head, candy.GetComponent<Collider>());
+            Player.Frame();
+        }
+    }
+
+    static int ShownSegments => System.Array.FindAll(Get<GameObject[]>(Head, "mSnakeBody"), s => s.activeSelf).Length;
+
+    [Fact]
+    public void Job10_PickupsGrowCutAndPowerTheSnake()
+    {
+        StartLevel();
+        Collider head = Head.GetComponent<Collider>();
+        Touch(true, 360);
+        Touch(false, 360);
+        GameObject eaten = GamePref.sInstance.mCreateSnakeGameObjects.Find(c => c.activeSelf);
+        GameObject kept = GamePref.sInstance.mCreateSnakeGameObjects.FindLast(c => c.activeSelf);
+        int body = GamePref.sInstance.mSnakeBodyCount;
+        EatCandies(head, kept, 3);
+        Assert.Equal(3, GamePref.sInstance.mCandyNumber);
+        Assert.Equal(body + 3, GamePref.sInstance.mSnakeBodyCount);
+        Assert.Equal(body + 3, ShownSegments);
+        Assert.True(eaten == null);
+        Assert.NotNull(GameObject.Find("GameSceneCanvas (1)/" + Get<GameObject>(kept.GetComponent<CandyController>(), "mCandyEffect").name + "(Clone)"));
+
+        Player.TriggerEnter(head, Pickup("Coin"));
+        Player.Frame();
+        Assert.Equal(1, GamePref.sInstance.mCoin);
+        Assert.Equal("1", Get<UnityEngine.UI.Text>(AI, "mCoinCount").text);
+
+        float radius = kept.GetComponent<SphereCollider>().radius;
+        Player.TriggerEnter(head, Pickup("Magnet"));
+        Run(0.6f);
+        Assert.True(GamePref.sInstance.mIsHaveMagnetic);
+        Assert.Equal(radius * 7, kept.GetComponent<SphereCollider>().radius, 3);
+        Run(5);
+        Assert.False(GamePref.sInstance.mIsHaveMagnetic);
+        Assert.Equal(radius, kept.GetComponent<SphereCollider>().radius, 3);
+
+        GameObject rocket = Get<GameObject>(AI, "mRocket");
+        Assert.True(rocket.activeSelf);
+        Player.TriggerEnter(head, Pickup("Rocket"));
+        Vector3 start = rocket.transform.position;
+        Run(0.2f);
+        Assert.True(rocket.activeSelf);
+        Assert.NotEqual(start, rocket.transform.position);
+
+        EatCandies(head, null, 3);
+        Assert.Equal(body + 6, GamePref.sInstance.mSnakeBodyCount);
+        Player.TriggerEnter(head, Pickup("Bomb"));
+        Run(1.2f);
+        Assert.InRange(GamePref.sInstance.mSnakeBodyCount, body + 1, body + 3);
+        Assert.Equal(GamePref.sInstance.mSnakeBodyCount, ShownSegments);
+        Assert.Empty(Exceptions);
+    }
+}
