@@ -83,7 +83,7 @@ public abstract class GameTest : IDisposable
     /// <summary>
     /// Gives every [SerializeField] or public field of script that holds an object a blank one
     /// under parent, named after the field: a GameObject gets the UI components the game asks
-    /// for (Image, Button, Text, Slider, Animator, a renderer), an engine component field an
+    /// for (Image, Button, Text, Slider, Animator, a renderer, a light), an engine component field an
     /// object with that component, a sprite or material a placeholder, and an array 16 of them.
     /// Fields holding the game's own scripts are left to the caller.
     /// </summary>
@@ -123,7 +123,7 @@ public abstract class GameTest : IDisposable
         if (type == typeof(GameObject))
         {
             return name => Make(name, parent, true, typeof(RectTransform), typeof(Image), typeof(Button), typeof(Text),
-                typeof(Slider), typeof(Animator), typeof(MeshRenderer));
+                typeof(Slider), typeof(Animator), typeof(MeshRenderer), typeof(Light));
         }
         if (typeof(Transform).IsAssignableFrom(type))
         {

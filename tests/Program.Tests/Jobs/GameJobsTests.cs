@@ -146,4 +146,159 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal(GamePref.sInstance.mSnakeBodyCount, ShownSegments);
         Assert.Empty(Exceptions);
     }
+
+    static int FailedScenes()
+    {
+        int count = 0;
+        for (int i = 0; i < SceneManager.sceneCount; i++)
+        {
+            count += SceneManager.GetSceneAt(i).name == "FailedScene" ? 1 : 0;
+        }
+        return count;
+    }
+
+    [Fact]
+    public void Job12_ObstaclesCutTheBodyAndEndTheGameOnce()
+    {
+        StartLevel();
+        Collider head = Head.GetComponent<Collider>();
+        GameObject[] body = Get<GameObject[]>(Head, "mSnakeBody");
+        Assert.InRange(GamePref.sInstance.mSnakeBodyCount, 2, 3);
+
+        // Two or three segments lose the largest n with n(n+1)/2 <= count, leaving one.
+        Collider obstacle = Pickup("Obstacle");
+        Player.TriggerEnter(head, obstacle);
+        Run(0.1f);
+        Assert.Equal(1, GamePref.sInstance.mSnakeBodyCount);
+        Assert.False(obstacle.gameObject.activeSelf);
+        Assert.True(body[0].activeSelf);
+        Assert.False(body[1].activeSelf);
+
+        Player.TriggerEnter(body[0].transform.Find("SnakeBodyTrigger").GetComponent<Collider>(), Pickup("Obstacle"));
+        Assert.Equal(0, GamePref.sInstance.mSnakeBodyCount);
+        Assert.False(body[0].activeSelf);
+        Assert.Equal(0, FailedScenes());
+
+        Player.TriggerEnter(head, Pickup("Obstacle"));
+        Player.TriggerEnter(head, Pickup("Obstacle"));
+        Assert.Equal(GamePref.GameState.GameOver, GamePref.sInstance.mGameState);
+        Assert.Equal(1, FailedScenes());
+        Assert.Empty(Exceptions);
+    }
+
+    /// <summary>Hits obstacles until the game is over.</summary>
+    static void Fail()
+    {
+        while (GamePref.sInstance.mGameState != GamePref.GameState.GameOver)
+        {
+            Player.TriggerEnter(Head.GetComponent<Collider>(), Pickup("Obstacle"));
+        }
+        Player.Frame();
+    }
+
+    [Fact]
+    public void Job13_FailedSceneRevivesAfterAnAdOrGoesHome()
+    {
+        SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name == "FailedScene")
+            {
+                Build<FailedAI>("FailedSceneCanvas", "FailedAI");
+            }
+        };
+        Host.LoadMain();
+        Player.Frame();
+        DDLoadLevel.LoadRoot("GameScene");
+        Run(1.2f);
+        Fail();
+        Assert.Equal(2, SceneManager.sceneCount);
+        FailedAI failed = GameObject.Find("FailedSceneCanvas/FailedAI").GetComponent<FailedAI>();
+        Click(Get<GameObject[]>(failed, "mButtonGameObjects")[0], failed.GetComponent<ButtonController>().OnFailedSceneContinueButtonClick);
+        Assert.Equal(2, SceneManager.sceneCount);
+        Player.Frame();
+        Assert.Equal(1, com.dd.DDNorriNiaAD.rewardAdsShown);
+        Assert.Equal(1, SceneManager.sceneCount);
+        Assert.Equal(GamePref.GameState.PlayGame, GamePref.sInstance.mGameState);
+        Assert.Equal(2, GamePref.sInstance.mSnakeBodyCount);
+        Assert.True(Get<GameObject[]>(Head, "mSnakeBody")[1].activeSelf);
+
+        Fail();
+        failed = GameObject.Find("FailedSceneCanvas/FailedAI").GetComponent<FailedAI>();
+        EventSystem.current.pointerHits.Add(failed.transform.parent.gameObject);
+        Input.SetMouseButton(0, true);
+        Run(1);
+        Input.SetMouseButton(0, false);
+        Run(1.1f);
+        Assert.Equal("GameScene", SceneManager.GetSceneAt(0).name);
+        Input.SetMouseButton(0, true);
+        Player.Frame();
+        Input.SetMouseButton(0, false);
+        Assert.Equal(1, SceneManager.sceneCount);
+        Assert.Equal("main", SceneManager.GetSceneAt(0).name);
+
+        DDLoadLevel.LoadRoot("GameScene");
+        Run(0.1f);
+        Fail();
+        failed = GameObject.Find("FailedSceneCanvas/FailedAI").GetComponent<FailedAI>();
+        Click(Get<GameObject[]>(failed, "mButtonGameObjects")[1], failed.GetComponent<ButtonController>().OnFailedSceneCloseButtonClick);
+        Assert.Equal("main", SceneManager.GetSceneAt(0).name);
+        Assert.Empty(Exceptions);
+    }
+
+    /// <summary>Eats every candy of the level, the waves included.</summary>
+    static void EatAll()
+    {
+        Touch(true, 360);
+        Touch(false, 360);
+        while (GamePref.sInstance.mCandyNumber < GamePref.sInstance.mSubCandyNumber)
+        {
+            EatCandies(Head.GetComponent<Collider>(), null, 1);
+        }
+    }
+
+    [Fact]
+    public void Job14_LevelSuccessOffersAnAffordableSkinOnceAndSellsItAtItsPrice()
+    {
+        ShowSkinTipeSceneAI tip = null;
+        SceneManager.sceneLoaded += (scene, mode) =>
+        {
+            if (scene.name == "ShowSkinTipeScene")
+            {
+                tip = Build<ShowSkinTipeSceneAI>("ShowSkinTipeSceneCanvas", "ShowSkinTipeSceneAI", ai =>
+                {
+                    foreach (GameObject skin in Get<GameObject[]>(ai, "mSkinGameObjects"))
+                    {
+                        skin.SetActive(false);
+                    }
+                });
+            }
+        };
+        GamePref.sInstance.mCoin = 150;
+        StartLevel();
+        EatAll();
+        Assert.Equal(GamePref.GameState.StartSuccseeed, GamePref.sInstance.mGameState);
+        Run(1.6f);
+        Assert.Equal(GamePref.GameState.GameSuccseeed, GamePref.sInstance.mGameState);
+        Assert.Equal("ShowSkinTipeScene", SceneManager.GetSceneAt(1).name);
+        Player.Frame();
+        Assert.Equal("100", Get<UnityEngine.UI.Text>(tip, "mCoinNumber").text);
+        Assert.True(Get<GameObject[]>(tip, "mSkinGameObjects")[1].activeSelf);
+
+        Click(tip.gameObject, tip.GetComponent<ButtonController>().OnShowSkinTipeSceneBuyButtonClick);
+        Assert.Equal(50, GamePref.sInstance.mCoin);
+        Assert.True(GamePref.sInstance.mIsHaveSkinIndex2);
+        Assert.Equal(2, GamePref.sInstance.mSkinIndex);
+        Assert.Equal(1, SceneManager.sceneCount);
+
+        // The next level: the offer is not made again in this run.
+        GamePref.sInstance.mCoin = 600;
+        Touch(true, 360);
+        Touch(false, 360);
+        Run(0.1f);
+        EatAll();
+        Run(1.6f);
+        Assert.Equal(GamePref.GameState.GameSuccseeed, GamePref.sInstance.mGameState);
+        Assert.Equal(1, SceneManager.sceneCount);
+        Assert.Empty(Exceptions);
+    }
 }
