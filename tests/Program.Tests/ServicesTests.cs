@@ -15,6 +15,7 @@ using Xunit;
 public static class PaidStore
 {
     public static void RegComsumable(string itemId) { }
+    public static void RegFindBoughtDelay() { }
     public static void Init() { }
     public static void Buy(string itemId) =>
         com.unity3d.player.UnityPlayer.UnitySendMessage("__DDNorriniaIAP", "OnBuyComplete", itemId + "*/*");

@@ -301,4 +301,69 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal(1, SceneManager.sceneCount);
         Assert.Empty(Exceptions);
     }
+
+    [Fact]
+    public void Job15_LightningShowsTheDoorThatTakesTheSnakeIntoTheBonusStage()
+    {
+        StartLevel();
+        Touch(true, 360);
+        Touch(false, 360);
+        Player.TriggerEnter(Head.GetComponent<Collider>(), Pickup("PassThrounghProp"));
+        GameObject door = Get<GameObject>(Controller, "mThrounghdoor");
+        Assert.True(door.activeSelf);
+        Assert.Equal(new Vector3(2, 2, 2), door.transform.localScale);
+        door.GetComponent<Collider>().enabled = false;
+        Run(1.1f);
+        Assert.True(door.GetComponent<Collider>().enabled);
+        Assert.True(Get<GameObject[]>(door.GetComponent<PassThrounghController>(), "mChilderGameObject")[0].activeSelf);
+
+        int body = GamePref.sInstance.mSnakeBodyCount;
+        Player.TriggerEnter(Head.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Assert.Equal(GamePref.GameState.Throughing, GamePref.sInstance.mGameState);
+        Assert.Equal(Vector3.zero, Head.transform.localScale);
+        Assert.False(AI.enabled);
+        Assert.Equal(1, SceneManager.sceneCount);
+        Run(0.15f * body + 0.1f);
+        Assert.Equal(Vector3.zero, Get<GameObject[]>(Head, "mSnakeBody")[body - 1].transform.localScale);
+        Assert.Equal(2, SceneManager.sceneCount);
+        Assert.Equal("ThroughScene", SceneManager.GetSceneAt(1).name);
+        Assert.True(door == null);
+        Assert.Empty(Exceptions);
+    }
+
+    [Fact]
+    public void Job18_BannerOnTheMenuPageAdsPacedAndNoneOnceRemoved()
+    {
+        AndroidJavaObject.Register("com.dd.DDNorriNiaIAP", typeof(PaidStore));
+        Host.LoadMain();
+        Run(1.1f);
+        Assert.True(com.dd.DDNorriNiaAD.bannerShown);
+        DDLoadLevel.LoadRoot("GameScene");
+        Run(0.1f);
+        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
+
+        // The debug key V starts the next level: within 40 s of the last page ad none is shown.
+        Run(20);
+        Input.PressKey(KeyCode.V);
+        Run(0.1f);
+        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
+        Run(20);
+        Input.PressKey(KeyCode.V);
+        Run(0.1f);
+        Assert.Equal(2, com.dd.DDNorriNiaAD.pageAdsShown);
+
+        DDLoadLevel.LoadRoot("main");
+        Player.Frame();
+        MainAI main = GameObject.Find("MainSceneCanvas/MainAI").GetComponent<MainAI>();
+        Click(Get<GameObject[]>(main, "mButtonGameObjects")[1], main.GetComponent<ButtonController>().OnMainSceneCutAdsButtonClick);
+        Player.Frame();
+        Assert.False(com.dd.DDNorriNiaAD.bannerShown);
+        DDLoadLevel.LoadRoot("main");
+        Run(41);
+        Assert.False(com.dd.DDNorriNiaAD.bannerShown);
+        DDLoadLevel.LoadRoot("GameScene");
+        Run(0.1f);
+        Assert.Equal(2, com.dd.DDNorriNiaAD.pageAdsShown);
+        Assert.Empty(Exceptions);
+    }
 }
