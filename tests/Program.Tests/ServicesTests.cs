@@ -107,7 +107,7 @@ public class ServicesTests : GameTest
     }
 
     [Fact]
-    public void StartupReportReachesTheLoopbackServerAndItsIntervalIsKept()
+    public async Task StartupReportReachesTheLoopbackServerAndItsIntervalIsKept()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -141,7 +141,7 @@ public class ServicesTests : GameTest
         {
             Environment.SetEnvironmentVariable("UNITY_WWW_LOOPBACK", null);
         }
-        Assert.True(serve.Wait(5000));
+        await serve.WaitAsync(TimeSpan.FromSeconds(5));
         Assert.StartsWith("/ddad/adv3_20190212/start.php?adv=2&", requested);
         Assert.Contains("&appnum=1014&", requested);
         Assert.Equal(45, _DDUploadInfo.GetPageInterval());

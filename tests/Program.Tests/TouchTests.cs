@@ -7,7 +7,7 @@ using Xunit;
 public class TouchTests : GameTest
 {
     [Fact]
-    public void PointerBecomesBeganMovedEndedTouchesCentredInReferenceUnits()
+    public void Job22_TouchPanelShowsEachPhaseCentredInReferenceUnits()
     {
         SceneManager.LoadScene("main");
         var go = new GameObject("touch");

@@ -248,14 +248,12 @@ public class MenuJobsTests : GameTest
         Assert.Empty(Exceptions);
     }
 
-    /// <summary>
-    /// From now on the billing plug-in the game bound at boot answers paid (PaidStore). PaidStore
-    /// has no RegFindBoughtDelay, so registering it before the boot would break GameGlobalInit.
-    /// </summary>
-    static void StoreSellsFromNowOn()
+    /// <summary>A new player on a device whose billing plug-in sells (PaidStore), booted into "main".</summary>
+    void RebootWithPaidStore()
     {
+        Restart();
         AndroidJavaObject.Register("com.dd.DDNorriNiaIAP", typeof(PaidStore));
-        Set(DDInterface.sInstance.iap, "clz", new AndroidJavaClass("com.dd.DDNorriNiaIAP"));
+        Boot("en-US");
     }
 
     [Fact]
@@ -281,7 +279,12 @@ public class MenuJobsTests : GameTest
         Run(1.1f);
         Assert.Equal("SkinScene", Top);
 
-        StoreSellsFromNowOn();
+        RebootWithPaidStore();
+        OnLoad<SkinAI>("SkinScene");
+        OnLoad<VIPSceneAI>("VIPScene");
+        Click(Buttons(Main)[2], Controller(Main).OnMainSceneSkinButtonClick);
+        Run(0.1f);
+        shop = GameObject.Find("SkinSceneCanvas/SkinAI").GetComponent<ButtonController>();
         Action[] plans = { shop.OnVIPSceneStartButtonClick, shop.OnVIPSceneMonthButtonClick, shop.OnVIPSceneYearButtonClick };
         for (int i = 0; i < plans.Length; i++)
         {
@@ -319,7 +322,7 @@ public class MenuJobsTests : GameTest
         Assert.False(DDAd.IsNoAd() || Pref.mIsOnCleanADButton);
         Assert.True(cut.GetComponent<Button>().interactable);
 
-        StoreSellsFromNowOn();
+        RebootWithPaidStore();
         cut = Buttons(Main)[1];
         Click(cut, Controller(Main).OnMainSceneCutAdsButtonClick);
         Player.Frame();
@@ -555,7 +558,7 @@ public class MenuJobsTests : GameTest
     }
 
     [Fact]
-    public void Job22_SpeedKeysStopAtTheirBoundsAndTheTouchPanelShowsTouches()
+    public void Job22_SpeedKeysStopAtTheirBounds()
     {
         SceneManager.LoadScene("main");
         SpeedTest panel = Build<SpeedTest>("SpeedTestCanvas", "SpeedTest");
@@ -582,13 +585,6 @@ public class MenuJobsTests : GameTest
         Assert.Equal(4.9, Pref.mMoveSpeedTest, 4);
         Assert.Equal(0.2, Pref.mRotateSpeedTest, 4);
         Assert.Equal(0.04, sliders[1].value, 4);
-
-        testTouch touch = Build<testTouch>("TestTouchCanvas", "testTouch", t => t.gameObject.AddComponent<DDTouchSingle>());
-        Player.Frame();
-        Input.mousePosition = new Vector3(360, 640, 0);
-        Input.SetMouseButton(0, true);
-        Player.Frame();
-        Assert.Equal("Began, (0.00, 0.00), count=1", touch.mMyText.text);
         Assert.Empty(Exceptions);
     }
 }
