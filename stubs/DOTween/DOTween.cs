@@ -247,16 +247,8 @@ namespace DG.Tweening
                 e => target.position = Snap(Vector3.LerpUnclamped(start, endValue, e), snapping));
         }
 
-        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            float start = 0;
-            return new Tweener(target, duration, () => start = target.position.y, e =>
-            {
-                Vector3 p = target.position;
-                p.y = Snap(start + (endValue - start) * e, snapping);
-                target.position = p;
-            });
-        }
+        public static Tweener DOMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
+            MoveAxis(target, false, 1, endValue, duration, snapping);
 
         public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration, bool snapping = false)
         {
@@ -265,27 +257,39 @@ namespace DG.Tweening
                 e => target.localPosition = Snap(Vector3.LerpUnclamped(start, endValue, e), snapping));
         }
 
-        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false)
+        public static Tweener DOLocalMoveY(this Transform target, float endValue, float duration, bool snapping = false) =>
+            MoveAxis(target, true, 1, endValue, duration, snapping);
+
+        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false) =>
+            MoveAxis(target, true, 2, endValue, duration, snapping);
+
+        /// <summary>Moves one axis of the position (local or world); the others stay as they are.</summary>
+        static Tweener MoveAxis(Transform target, bool local, int axis, float endValue, float duration, bool snapping)
         {
             float start = 0;
-            return new Tweener(target, duration, () => start = target.localPosition.y, e =>
+            return new Tweener(target, duration, () => start = Get(local ? target.localPosition : target.position, axis), e =>
             {
-                Vector3 p = target.localPosition;
-                p.y = Snap(start + (endValue - start) * e, snapping);
-                target.localPosition = p;
+                Vector3 p = local ? target.localPosition : target.position;
+                if (axis == 1)
+                {
+                    p.y = Snap(start + (endValue - start) * e, snapping);
+                }
+                else
+                {
+                    p.z = Snap(start + (endValue - start) * e, snapping);
+                }
+                if (local)
+                {
+                    target.localPosition = p;
+                }
+                else
+                {
+                    target.position = p;
+                }
             });
         }
 
-        public static Tweener DOLocalMoveZ(this Transform target, float endValue, float duration, bool snapping = false)
-        {
-            float start = 0;
-            return new Tweener(target, duration, () => start = target.localPosition.z, e =>
-            {
-                Vector3 p = target.localPosition;
-                p.z = Snap(start + (endValue - start) * e, snapping);
-                target.localPosition = p;
-            });
-        }
+        static float Get(Vector3 v, int axis) => axis == 1 ? v.y : v.z;
 
         /// <summary>Turns the world rotation the shortest way to the given Euler angles.</summary>
         public static Tweener DORotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)

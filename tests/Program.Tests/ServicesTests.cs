@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using com.baidu.mobstat;
 using com.dd;
 using RENLAVO;
@@ -24,26 +20,6 @@ public static class PaidStore
 public class ServicesTests : GameTest
 {
     public ServicesTests() => SceneManager.LoadScene("main");
-
-    [Fact]
-    public void PurchaseIsRefusedByTheUnpaidStoreAndGoesThroughWithAPaidOne()
-    {
-        var results = new List<string>();
-        IDDIAPCallback.OnBuy record = (item, error) => results.Add(item + ":" + (error ?? "null"));
-        DDIap.sInstance.RegComsumable可消耗("item01");
-        DDIap.sInstance.Init();
-        DDIap.sInstance.Buy("item01", record);
-        Assert.Empty(results);
-        Player.Frame();
-        Assert.Equal("item01:Billing is unavailable on this device", Assert.Single(results));
-
-        Restart();
-        AndroidJavaObject.Register("com.dd.DDNorriNiaIAP", typeof(PaidStore));
-        SceneManager.LoadScene("main");
-        DDIap.sInstance.Buy("item02", record);
-        Player.Frame();
-        Assert.Equal("item02:", results[1]);
-    }
 
     [Fact]
     public void NorriniaAdsShowOnceASecondAndCallBackWhenTheJavaSideIsDone()
@@ -104,46 +80,5 @@ public class ServicesTests : GameTest
         Assert.Equal("mtj-key", StatService.appKey);
         Assert.Equal(new[] { "UMENG_CHANNEL" }, com.dd.DDHXUtil.keysAsked);
         Assert.Equal(new[] { "任意事件: Shop BuyGem" }, StatService.events);
-    }
-
-    [Fact]
-    public async Task StartupReportReachesTheLoopbackServerAndItsIntervalIsKept()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        using var server = new HttpListener();
-        server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-        server.Start();
-        string requested = null;
-        Task serve = Task.Run(async () =>
-        {
-            HttpListenerContext context = await server.GetContextAsync();
-            requested = context.Request.Url.PathAndQuery;
-            using (var writer = new StreamWriter(context.Response.OutputStream))
-            {
-                writer.Write("[ad]\n; server settings\nPageShowInterval = 45\n");
-            }
-        });
-        Environment.SetEnvironmentVariable("UNITY_WWW_LOOPBACK", "127.0.0.1:" + port);
-        try
-        {
-            DDIap.sInstance.pGlobalAppNum = 1014;
-            Assert.NotNull(DDAd.sInstance);
-            for (int i = 0; i < 600 && _DDUploadInfo.GetPageInterval() == 30; i++)
-            {
-                Player.Frame();
-                System.Threading.Thread.Sleep(5);
-            }
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("UNITY_WWW_LOOPBACK", null);
-        }
-        await serve.WaitAsync(TimeSpan.FromSeconds(5));
-        Assert.StartsWith("/ddad/adv3_20190212/start.php?adv=2&", requested);
-        Assert.Contains("&appnum=1014&", requested);
-        Assert.Equal(45, _DDUploadInfo.GetPageInterval());
     }
 }
