@@ -10,29 +10,21 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isTrigger { get; set; }
     }
 
     public class SphereCollider : Collider
     {
         public float radius { get; set; } = 0.5f;
-        public Vector3 center { get; set; }
     }
 
-    public class BoxCollider : Collider
-    {
-        public Vector3 size { get; set; } = Vector3.one;
-        public Vector3 center { get; set; }
-    }
+    public class BoxCollider : Collider { }
 
+    /// <summary>Physics is not simulated: a force moves nothing.</summary>
     public class Rigidbody : Component
     {
         public bool useGravity { get; set; } = true;
-        public float mass { get; set; } = 1;
-        public Vector3 velocity { get; set; }
 
-        /// <summary>A single impulse-free push: the velocity changes by force / mass.</summary>
-        public void AddForce(Vector3 force) => velocity += force / mass;
+        public void AddForce(Vector3 force) { }
     }
 
     public class Renderer : Component
@@ -51,28 +43,24 @@ namespace UnityEngine
     public class LineRenderer : Renderer
     {
         Vector3[] mPositions = new Vector3[0];
+        float mStartWidth = 1, mEndWidth = 1;
+        Color mStartColor = Color.white, mEndColor = Color.white;
 
         public bool useWorldSpace { get; set; } = true;
-        public int positionCount { get => mPositions.Length; set => Array.Resize(ref mPositions, value); }
-        public float startWidth { get; set; } = 1;
-        public float endWidth { get; set; } = 1;
-        public Color startColor { get; set; } = Color.white;
-        public Color endColor { get; set; } = Color.white;
 
-        public void SetVertexCount(int count) => positionCount = count;
+        public void SetVertexCount(int count) => Array.Resize(ref mPositions, count);
         public void SetPosition(int index, Vector3 position) => mPositions[index] = position;
-        public Vector3 GetPosition(int index) => mPositions[index];
 
         public void SetWidth(float start, float end)
         {
-            startWidth = start;
-            endWidth = end;
+            mStartWidth = start;
+            mEndWidth = end;
         }
 
         public void SetColors(Color start, Color end)
         {
-            startColor = start;
-            endColor = end;
+            mStartColor = start;
+            mEndColor = end;
         }
     }
 
@@ -146,18 +134,16 @@ namespace UnityEngine
 
     public class Material : Object
     {
+        readonly Shader mShader;
         readonly Dictionary<string, object> mValues = new Dictionary<string, object>();
 
         public Material(Shader shader)
         {
-            this.shader = shader;
+            mShader = shader;
         }
-
-        public Shader shader { get; set; }
 
         public void SetFloat(string propertyName, float value) => mValues[propertyName] = value;
         public void SetVector(string propertyName, Vector4 value) => mValues[propertyName] = value;
-        public float GetFloat(string propertyName) => mValues.TryGetValue(propertyName, out object v) ? (float)v : 0;
     }
 
     public class Texture : Object
@@ -223,10 +209,6 @@ namespace UnityEngine
                 {
                     asset = new Material(Shader.Find(string.Empty));
                 }
-                else if (typeof(T) == typeof(Texture2D))
-                {
-                    asset = new Texture2D(0, 0);
-                }
                 else
                 {
                     asset = (Object)Activator.CreateInstance(typeof(T), true);
@@ -244,7 +226,6 @@ namespace UnityEngine
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     public abstract class UnityEventBase { }
@@ -254,7 +235,6 @@ namespace UnityEngine.Events
         readonly List<UnityAction> mListeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => mListeners.Add(call);
-        public void RemoveAllListeners() => mListeners.Clear();
 
         public void Invoke()
         {

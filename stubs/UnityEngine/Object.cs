@@ -8,7 +8,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-    public enum HideFlags { None = 0, DontSave = 52 }
+    public enum HideFlags { DontSave = 52 }
 
     public class Object
     {
@@ -19,8 +19,6 @@ namespace UnityEngine
 
         public virtual string name { get => mName; set => mName = value; }
         public HideFlags hideFlags { get; set; }
-
-        public int GetInstanceID() => mInstanceID;
 
         static bool Alive(Object o) => !ReferenceEquals(o, null) && !o.mDestroyed;
 
@@ -45,7 +43,6 @@ namespace UnityEngine
         /// <summary>Takes effect at the end of the frame, or after t seconds of game time.</summary>
         public static void Destroy(Object obj, float t) => Player.ScheduleDestroy(obj, t);
         public static void Destroy(Object obj) => Player.ScheduleDestroy(obj, 0);
-        public static void DestroyImmediate(Object obj) => Player.DestroyNow(obj);
 
         public static void DontDestroyOnLoad(Object target)
         {

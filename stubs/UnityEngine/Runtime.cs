@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
-        public static float unscaledDeltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float smoothDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get; private set; }
@@ -26,7 +25,6 @@ namespace UnityEngine
 
         internal static void Advance(float seconds)
         {
-            unscaledDeltaTime = seconds;
             deltaTime = seconds * sTimeScale;
             time += deltaTime;
             unscaledTime += seconds;
@@ -37,15 +35,15 @@ namespace UnityEngine
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledDeltaTime = unscaledTime = smoothDeltaTime = realtimeSinceStartup = 0;
+            time = deltaTime = unscaledTime = smoothDeltaTime = realtimeSinceStartup = 0;
             frameCount = 0;
             sTimeScale = 1;
         }
     }
 
-    public enum KeyCode { None = 0, Space = 32, I = 105, J = 106, K = 107, L = 108, V = 118 }
+    public enum KeyCode { Space = 32, I = 105, J = 106, K = 107, L = 108, V = 118 }
 
-    public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
+    public enum TouchPhase { Began = 0, Moved = 1, Ended = 3 }
 
     /// <summary>
     /// The host or a test sets the pointer and keys before a frame; Down and Up compare the
@@ -108,8 +106,6 @@ namespace UnityEngine
 
         public static void InitState(int seed) => sRandom = new System.Random(seed);
 
-        public static float value => (float)sRandom.NextDouble();
-
         /// <summary>Both ends included.</summary>
         public static float Range(float minInclusive, float maxInclusive) =>
             minInclusive + (maxInclusive - minInclusive) * (float)sRandom.NextDouble();
@@ -119,15 +115,11 @@ namespace UnityEngine
             maxExclusive <= minInclusive ? minInclusive : sRandom.Next(minInclusive, maxExclusive);
     }
 
-    public enum RuntimePlatform { WindowsPlayer = 2, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
-    public enum SystemLanguage
-    {
-        Chinese = 6, English = 10, French = 14, German = 15, Japanese = 22, Korean = 23, Spanish = 34,
-        ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42
-    }
+    public enum SystemLanguage { Chinese = 6, English = 10, ChineseSimplified = 40, ChineseTraditional = 41, Unknown = 42 }
 
-    public enum LogType { Error = 0, Assert = 1, Warning = 2, Log = 3, Exception = 4 }
+    public enum LogType { Error = 0, Log = 3, Exception = 4 }
 
     public static class Application
     {
@@ -159,11 +151,6 @@ namespace UnityEngine
                         return c.Name.Contains("Hant") || c.Name.EndsWith("TW") || c.Name.EndsWith("HK")
                             ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
                     case "en": return SystemLanguage.English;
-                    case "fr": return SystemLanguage.French;
-                    case "de": return SystemLanguage.German;
-                    case "ja": return SystemLanguage.Japanese;
-                    case "ko": return SystemLanguage.Korean;
-                    case "es": return SystemLanguage.Spanish;
                     default: return SystemLanguage.Unknown;
                 }
             }
@@ -191,7 +178,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Application.Log(Convert.ToString(message), string.Empty, LogType.Log);
-        public static void LogWarning(object message) => Application.Log(Convert.ToString(message), string.Empty, LogType.Warning);
         public static void LogError(object message) => Application.Log(Convert.ToString(message), string.Empty, LogType.Error);
         public static void LogException(Exception exception) =>
             Application.Log(exception.GetType().Name + ": " + exception.Message, exception.StackTrace, LogType.Exception);
@@ -239,7 +225,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.Clear();
 
         public static int GetInt(string key, int defaultValue = 0) =>
             Get(key, "i") is string s ? int.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
@@ -257,7 +242,7 @@ namespace UnityEngine
         internal static void Reset() => sValues = null;
     }
 
-    public enum DeviceType { Unknown = 0, Handheld = 1 }
+    public enum DeviceType { Handheld = 1 }
 
     public static class SystemInfo
     {

@@ -29,8 +29,6 @@ namespace UnityEngine.SceneManagement
         public string name => mData?.name;
         public int handle => mData?.handle ?? 0;
         public bool isLoaded => mData != null && mData.isLoaded;
-        public bool IsValid() => mData != null;
-        public GameObject[] GetRootGameObjects() => mData == null ? new GameObject[0] : mData.roots.ToArray();
 
         public static bool operator ==(Scene a, Scene b) => a.mData == b.mData;
         public static bool operator !=(Scene a, Scene b) => a.mData != b.mData;
@@ -51,7 +49,6 @@ namespace UnityEngine.SceneManagement
         internal static SceneData sDontDestroy = new SceneData("DontDestroyOnLoad");
 
         public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
-        public static event UnityAction<Scene> sceneUnloaded;
 
         public static int sceneCount => sLoaded.Count;
         public static Scene GetSceneAt(int index) => new Scene(sLoaded[index]);
@@ -67,16 +64,6 @@ namespace UnityEngine.SceneManagement
                 }
             }
             return default;
-        }
-
-        public static bool SetActiveScene(Scene scene)
-        {
-            if (!sLoaded.Contains(scene.mData))
-            {
-                return false;
-            }
-            sActive = scene.mData;
-            return true;
         }
 
         public static void MoveGameObjectToScene(GameObject go, Scene scene)
@@ -147,7 +134,6 @@ namespace UnityEngine.SceneManagement
             {
                 sActive = sLoaded.Count > 0 ? sLoaded[0] : null;
             }
-            sceneUnloaded?.Invoke(new Scene(s));
         }
 
         /// <summary>The scene a new root object goes to: the one loading, else the active one.</summary>
@@ -182,7 +168,6 @@ namespace UnityEngine.SceneManagement
             sLoading = null;
             sDontDestroy = new SceneData("DontDestroyOnLoad");
             sceneLoaded = null;
-            sceneUnloaded = null;
         }
     }
 }

@@ -86,7 +86,6 @@ namespace UnityEngine.UI
     public abstract class Graphic : UIBehaviour
     {
         public Color color { get; set; } = Color.white;
-        public bool raycastTarget { get; set; } = true;
 
         public virtual void SetNativeSize() { }
     }
@@ -138,8 +137,7 @@ namespace UnityEngine.UI
     {
         float mValue;
 
-        public float minValue { get; set; }
-        public float maxValue { get; set; } = 1;
-        public float value { get => mValue; set => mValue = Mathf.Clamp(value, minValue, maxValue); }
+        /// <summary>Between 0 and 1, the slider's default range.</summary>
+        public float value { get => mValue; set => mValue = Mathf.Clamp01(value); }
     }
 }
