@@ -1,15 +1,19 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 namespace RENLAVO
 {
     /// <summary>
     /// Turns the single pointer into touches each frame: Began when it goes down, Moved while it
-    /// stays down, Ended when it comes up. Every callback gets each touch.
+    /// stays down, Ended when it comes up. Like a pointer handler on its object, it takes a touch
+    /// only when it begins on that object or inside it (the first UI hit under the pointer), and
+    /// follows it to Ended wherever it goes. Every callback gets each touch it takes.
     /// </summary>
     public class DDTouchSingle : MonoBehaviour
     {
         List<DDTouchCallback> mCallbacks = new List<DDTouchCallback>();
+        bool mIsTouching;
 
         public void AddCallback(DDTouchCallback aCallback)
         {
@@ -22,6 +26,7 @@ namespace RENLAVO
             if (Input.GetMouseButtonDown(0))
             {
                 sPhase = TouchPhase.Began;
+                mIsTouching = IsFirstHitMine();
             }
             else if (Input.GetMouseButton(0))
             {
@@ -35,12 +40,26 @@ namespace RENLAVO
             {
                 return;
             }
+            if (!mIsTouching)
+            {
+                return;
+            }
+            mIsTouching = sPhase != TouchPhase.Ended;
 
             var sTouch = new DDTouch(sPhase, ToReference(Input.mousePosition));
             foreach (var item in mCallbacks.ToArray())
             {
                 item(sTouch);
             }
+        }
+
+        bool IsFirstHitMine()
+        {
+            var sEventData = new PointerEventData(EventSystem.current);
+            sEventData.position = Input.mousePosition;
+            var sResults = new List<RaycastResult>();
+            EventSystem.current.RaycastAll(sEventData, sResults);
+            return sResults.Count > 0 && sResults[0].gameObject.transform.IsChildOf(transform);
         }
 
         /// <summary>

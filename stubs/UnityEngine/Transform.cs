@@ -39,6 +39,7 @@ namespace UnityEngine
         public Transform root => mParent == null ? this : mParent.root;
         public int childCount => mChildren.Count;
         public Transform GetChild(int index) => mChildren[index];
+        public bool IsChildOf(Transform p) => this == p || (mParent != null && mParent.IsChildOf(p));
 
         public void SetParent(Transform p) => SetParent(p, true);
 

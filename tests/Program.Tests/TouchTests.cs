@@ -1,5 +1,6 @@
 using RENLAVO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -17,6 +18,7 @@ public class TouchTests : GameTest
         go.AddComponent<testTouch>().mMyText = shown;
         go.SetActive(true);
         Player.Frame();
+        EventSystem.current.pointerHits.Add(go);
 
         Input.mousePosition = new Vector3(360 + 105, 640 - 200, 0);
         Input.SetMouseButton(0, true);

@@ -147,7 +147,7 @@ public class BonusJobsTests : GameSceneTest
     static void Tap(float x, float y)
     {
         EventSystem.current.pointerHits.Clear();
-        EventSystem.current.pointerHits.Add(GameObject.Find("ThroughSceneCanvas"));
+        EventSystem.current.pointerHits.Add(GameObject.Find("ThroughSceneCanvas/ThroughSceneAI"));
         Input.mousePosition = new Vector3(x, y, 0);
         Input.SetMouseButton(0, true);
         Player.Frame();

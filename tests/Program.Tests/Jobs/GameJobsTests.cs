@@ -284,7 +284,19 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal("100", Get<UnityEngine.UI.Text>(tip, "mCoinNumber").text);
         Assert.True(Get<GameObject[]>(tip, "mSkinGameObjects")[1].activeSelf);
 
-        Click(tip.gameObject, tip.GetComponent<ButtonController>().OnShowSkinTipeSceneBuyButtonClick);
+        // A press on the offer's Buy button, the game's touch area below it, is not the game's.
+        GameObject buy = Make("ShowSkinTipeSceneBuyButton", tip.transform.parent);
+        EventSystem.current.pointerHits.Clear();
+        EventSystem.current.pointerHits.Add(buy);
+        EventSystem.current.pointerHits.Add(GameObject.Find("GameSceneCanvas/GameSceneParent"));
+        Input.SetMouseButton(0, true);
+        Player.Frame();
+        Input.SetMouseButton(0, false);
+        Player.Frame();
+        Assert.Equal(GamePref.GameState.GameSuccseeed, GamePref.sInstance.mGameState);
+        Assert.Equal("ShowSkinTipeScene", SceneManager.GetSceneAt(1).name);
+
+        Click(buy, tip.GetComponent<ButtonController>().OnShowSkinTipeSceneBuyButtonClick);
         Assert.Equal(50, GamePref.sInstance.mCoin);
         Assert.True(GamePref.sInstance.mIsHaveSkinIndex2);
         Assert.Equal(2, GamePref.sInstance.mSkinIndex);

@@ -141,7 +141,7 @@ public abstract class GameSceneTest : GameTest
         return body;
     }
 
-    /// <summary>A touch of the single pointer at a point in pixels, with a UI object under it.</summary>
+    /// <summary>A touch of the single pointer at a point in pixels, on the touch area GameSceneParent.</summary>
     protected static void Touch(bool down, float x, float y = 640)
     {
         UnityEngine.EventSystems.EventSystem.current.pointerHits.Clear();
