@@ -101,12 +101,21 @@ namespace RENLAVO
                 }
                 return;
             }
-            mLastPageAdTime = Time.realtimeSinceStartup;
-            mAd.PageAdShowNow立刻无条件显示(aBonusAction);
+            mAd.PageAdShowNow立刻无条件显示((bool aShown) =>
+            {
+                if (aShown)
+                {
+                    mLastPageAdTime = Time.realtimeSinceStartup;
+                }
+                if (aBonusAction != null)
+                {
+                    aBonusAction(aShown);
+                }
+            });
         }
 
         /// <summary>
-        /// Shows a page ad only when 40 seconds have passed since the last one.
+        /// Shows a page ad only when 40 seconds have passed since the last one shown.
         /// </summary>
         public void PageAdShow40Sec间隔上次显示40秒(Action<bool> aBonusAction = null)
         {

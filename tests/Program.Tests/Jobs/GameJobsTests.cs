@@ -348,13 +348,18 @@ public class GameJobsTests : GameSceneTest
     {
         AndroidJavaObject.Register("com.dd.DDNorriNiaIAP", typeof(PaidStore));
         Host.LoadMain();
-        Run(1.1f);
+        Run(0.5f);
         Assert.True(com.dd.DDNorriNiaAD.bannerShown);
+        // Within the first second the service refuses the page ad, and the 40 s wait does not start.
         DDLoadLevel.LoadRoot("GameScene");
         Run(0.1f);
-        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
+        Assert.Equal(0, com.dd.DDNorriNiaAD.pageAdsShown);
 
-        // The debug key V starts the next level: within 40 s of the last page ad none is shown.
+        // The debug key V starts the next level: within 40 s of the last page ad shown none is.
+        Run(1);
+        Input.PressKey(KeyCode.V);
+        Run(0.1f);
+        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
         Run(20);
         Input.PressKey(KeyCode.V);
         Run(0.1f);
