@@ -356,18 +356,16 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal(0, com.dd.DDNorriNiaAD.pageAdsShown);
 
         // The debug key V starts the next level: within 40 s of the last page ad shown none is.
-        Run(1);
-        Input.PressKey(KeyCode.V);
-        Run(0.1f);
-        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
-        Run(20);
-        Input.PressKey(KeyCode.V);
-        Run(0.1f);
-        Assert.Equal(1, com.dd.DDNorriNiaAD.pageAdsShown);
-        Run(20);
-        Input.PressKey(KeyCode.V);
-        Run(0.1f);
-        Assert.Equal(2, com.dd.DDNorriNiaAD.pageAdsShown);
+        void NextLevelAfter(float seconds, int shown)
+        {
+            Run(seconds);
+            Input.PressKey(KeyCode.V);
+            Run(0.1f);
+            Assert.Equal(shown, com.dd.DDNorriNiaAD.pageAdsShown);
+        }
+        NextLevelAfter(1, 1);
+        NextLevelAfter(20, 1);
+        NextLevelAfter(20, 2);
 
         DDLoadLevel.LoadRoot("main");
         Player.Frame();
