@@ -75,8 +75,9 @@ public class CandyController : MonoBehaviour
     {
         mIsEnlargeTrigger = false;
         float mRaduis = GetComponent<SphereCollider>().radius;
-        // Dividing by 7 undoes one enlarge: with base 1, 7 becomes 1.
-        if (mRaduis > mTriggerRadius / 2f)
+        // Dividing by 7 undoes one enlarge: with base 1, 7 becomes 1. A radius not enlarged is left
+        // as it is.
+        if (mRaduis > mTriggerRadius * 1.5f)
             GetComponent<SphereCollider>().radius = mRaduis / 7;
     }
     /// <summary>
