@@ -72,6 +72,8 @@ public class CreateRocket : MonoBehaviour
 					}
 				}
 			}
+			// The obstacle that was hit is handled once, below, even when it lies within the blast.
+			list.Remove((collider.gameObject.GetComponent<Obstacles>() != null) ? collider.gameObject : collider.gameObject.transform.parent.gameObject);
 			// Each pass handles the head of the list and then removes it, until the list is empty.
 			while (list != null && list.Count > 0)
 			{
@@ -121,26 +123,30 @@ public class CreateRocket : MonoBehaviour
 				GameObject rocketEffect2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
 				Material showMaterial2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
 				float mRocketEffectScale2 = collider.gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
-				Transform[] componentsInChildren6 = rocketEffect2.GetComponentsInChildren<Transform>();
-				for (int n = 0; n < componentsInChildren6.Length; n++)
+				// As in the list loop, a missing effect only skips the visuals.
+				if (rocketEffect2 != null)
 				{
-					componentsInChildren6[n].gameObject.layer = collider.gameObject.layer;
-				}
-				GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect2);
-				gameObject2.transform.parent = this.mObstacleParent.transform;
-				gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject2.transform.position = collider.transform.position;
-				CandyEffect[] componentsInChildren7 = gameObject2.GetComponentsInChildren<CandyEffect>();
-				for (int num = 0; num < componentsInChildren7.Length; num++)
-				{
-					componentsInChildren7[num].transform.localScale = componentsInChildren7[num].transform.localScale * mRocketEffectScale2;
-				}
-				if (showMaterial2 != null)
-				{
-					Renderer[] componentsInChildren8 = gameObject2.GetComponentsInChildren<Renderer>();
-					for (int num2 = 0; num2 < componentsInChildren8.Length; num2++)
+					Transform[] componentsInChildren6 = rocketEffect2.GetComponentsInChildren<Transform>();
+					for (int n = 0; n < componentsInChildren6.Length; n++)
 					{
-						componentsInChildren8[num2].material = showMaterial2;
+						componentsInChildren6[n].gameObject.layer = collider.gameObject.layer;
+					}
+					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect2);
+					gameObject2.transform.parent = this.mObstacleParent.transform;
+					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
+					gameObject2.transform.position = collider.transform.position;
+					CandyEffect[] componentsInChildren7 = gameObject2.GetComponentsInChildren<CandyEffect>();
+					for (int num = 0; num < componentsInChildren7.Length; num++)
+					{
+						componentsInChildren7[num].transform.localScale = componentsInChildren7[num].transform.localScale * mRocketEffectScale2;
+					}
+					if (showMaterial2 != null)
+					{
+						Renderer[] componentsInChildren8 = gameObject2.GetComponentsInChildren<Renderer>();
+						for (int num2 = 0; num2 < componentsInChildren8.Length; num2++)
+						{
+							componentsInChildren8[num2].material = showMaterial2;
+						}
 					}
 				}
 				UnityEngine.Object.Destroy(collider.gameObject);
@@ -152,26 +158,29 @@ public class CreateRocket : MonoBehaviour
 				GameObject rocketEffect3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetRocketEffect();
 				Material showMaterial3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetShowMaterial();
 				float mRocketEffectScale3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
-				Transform[] componentsInChildren9 = rocketEffect3.GetComponentsInChildren<Transform>();
-				for (int num3 = 0; num3 < componentsInChildren9.Length; num3++)
+				if (rocketEffect3 != null)
 				{
-					componentsInChildren9[num3].gameObject.layer = collider.gameObject.layer;
-				}
-				GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect3);
-				gameObject3.transform.parent = this.mObstacleParent.transform;
-				gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-				gameObject3.transform.position = collider.gameObject.transform.parent.transform.position;
-				CandyEffect[] componentsInChildren10 = gameObject3.GetComponentsInChildren<CandyEffect>();
-				for (int num4 = 0; num4 < componentsInChildren10.Length; num4++)
-				{
-					componentsInChildren10[num4].transform.localScale = componentsInChildren10[num4].transform.localScale * mRocketEffectScale3;
-				}
-				if (showMaterial3 != null)
-				{
-					Renderer[] componentsInChildren11 = gameObject3.GetComponentsInChildren<Renderer>();
-					for (int num5 = 0; num5 < componentsInChildren11.Length; num5++)
+					Transform[] componentsInChildren9 = rocketEffect3.GetComponentsInChildren<Transform>();
+					for (int num3 = 0; num3 < componentsInChildren9.Length; num3++)
 					{
-						componentsInChildren11[num5].material = showMaterial3;
+						componentsInChildren9[num3].gameObject.layer = collider.gameObject.layer;
+					}
+					GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect3);
+					gameObject3.transform.parent = this.mObstacleParent.transform;
+					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
+					gameObject3.transform.position = collider.gameObject.transform.parent.transform.position;
+					CandyEffect[] componentsInChildren10 = gameObject3.GetComponentsInChildren<CandyEffect>();
+					for (int num4 = 0; num4 < componentsInChildren10.Length; num4++)
+					{
+						componentsInChildren10[num4].transform.localScale = componentsInChildren10[num4].transform.localScale * mRocketEffectScale3;
+					}
+					if (showMaterial3 != null)
+					{
+						Renderer[] componentsInChildren11 = gameObject3.GetComponentsInChildren<Renderer>();
+						for (int num5 = 0; num5 < componentsInChildren11.Length; num5++)
+						{
+							componentsInChildren11[num5].material = showMaterial3;
+						}
 					}
 				}
 				// Destroying the parent removes the hit collider along with it.
