@@ -123,8 +123,8 @@ public class FailedAI : MonoBehaviour
                     temppointerEventData.position = Input.mousePosition;
                     List<RaycastResult> results = new List<RaycastResult>();
                     EventSystem.current.RaycastAll(temppointerEventData, results);
-                    // Hits are checked in raycast order. A listed button hit first ends the check.
-                    // Otherwise the first hit loads the main scene. A tap over no UI does nothing.
+                    // A listed button among the hits ends the check. Otherwise the main scene is
+                    // loaded once. A tap over no UI does nothing.
                     foreach (RaycastResult result in results)
                     {
                         if (result.gameObject.name.Equals("FailedSceneContinueButton") ||
@@ -142,6 +142,9 @@ public class FailedAI : MonoBehaviour
                         {
                             return;
                         }
+                    }
+                    if (results.Count > 0)
+                    {
                         DDLoadLevel.LoadRoot("main");
                     }
                 }
@@ -199,12 +202,26 @@ public class FailedAI : MonoBehaviour
         //开关音乐的按钮状态图片
         if (GamePref.sInstance.mIsPlayAudio)
         {
-            // Only button 8 is updated here, whatever the language.
-            mButtonGameObjects[8].GetComponent<Image>().sprite = mAudioImages[0];
+            // As in ShowAudioState, button 11 shows the state in Chinese mode, button 8 otherwise.
+            if (GamePref.sInstance.mIsShowChinese)
+            {
+                mButtonGameObjects[11].GetComponent<Image>().sprite = mChineseAudioImages[0];
+            }
+            else
+            {
+                mButtonGameObjects[8].GetComponent<Image>().sprite = mAudioImages[0];
+            }
         }
         else
         {
-            mButtonGameObjects[8].GetComponent<Image>().sprite = mAudioImages[1];
+            if (GamePref.sInstance.mIsShowChinese)
+            {
+                mButtonGameObjects[11].GetComponent<Image>().sprite = mChineseAudioImages[1];
+            }
+            else
+            {
+                mButtonGameObjects[8].GetComponent<Image>().sprite = mAudioImages[1];
+            }
         }
     }
     /// <summary>
@@ -293,7 +310,7 @@ public class FailedAI : MonoBehaviour
         });
         mButtonGameObjects[10].GetComponent<Button>().enabled = true;
 
-        mLight.GetComponent<Light>().cullingMask = mLight.layer << (mLight.layer - 4);
+        mLight.GetComponent<Light>().cullingMask = 1 << mLight.layer;
     }
 
     /// <summary>

@@ -57,16 +57,10 @@ public class NewWaterWaveEffect : PostEffectBase {
 
                 var list = new List<RaycastResult>();
                 EventSystem.current.RaycastAll(eventData, list);
-                // A tap with no UI raycast hit does nothing. The first hit decides between
-                // returning and loading.
+                // A tap with no UI raycast hit does nothing. A listed button among the hits
+                // returns; otherwise the ripple starts and GameScene is loaded once.
                 foreach (var res in list)
                 {
-                    Vector2 v = Input.mousePosition;
-                    // Normalized screen position, e.g. a tap at (540, 960) on 1080x1920 gives
-                    // (0.5, 0.5).
-                    startPos = new Vector4(v.x / Screen.width, v.y / Screen.height, 0, 0);
-                    waveStartTime = Time.time;
-
                     //如果是这几个UI按钮，不触发波纹特效
 
 
@@ -85,7 +79,14 @@ public class NewWaterWaveEffect : PostEffectBase {
 
                         return;
                     }
-
+                }
+                if (list.Count > 0)
+                {
+                    Vector2 v = Input.mousePosition;
+                    // Normalized screen position, e.g. a tap at (540, 960) on 1080x1920 gives
+                    // (0.5, 0.5).
+                    startPos = new Vector4(v.x / Screen.width, v.y / Screen.height, 0, 0);
+                    waveStartTime = Time.time;
 
                     RENLAVO.DDLoadLevel.LoadRoot("GameScene");
                 }

@@ -223,7 +223,7 @@ public class PauseAI : MonoBehaviour {
         });
 
         //光源实现
-        mLight.GetComponent<Light>().cullingMask = mLight.layer << mLight.layer - 4;
+        mLight.GetComponent<Light>().cullingMask = 1 << mLight.layer;
     }
 
     /// <summary>
