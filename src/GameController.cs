@@ -211,8 +211,8 @@ public class GameController : MonoBehaviour
             ped.position = Input.mousePosition;
             List<RaycastResult> results = new List<RaycastResult>();
             EventSystem.current.RaycastAll(ped, results);
-            // This body runs once for each UI hit under the pointer, so with no hit the touch does
-            // nothing. A hit on the pause button ends handling at its place in the list.
+            // This body runs for the first UI hit under the pointer only, so with no hit the touch
+            // does nothing. A first hit on the pause button ends handling.
             foreach (var result in results)
             {
                 if (result.gameObject.name.Equals ("GameScenePauseBuuton"))
@@ -240,6 +240,7 @@ public class GameController : MonoBehaviour
                 // Once this switches the state to PlayGame, the PlayGame block below runs in the
                 // same call. With phase Ended it clears both rotation flags.
                 GamePref.sInstance.mGameState = GamePref.GameState.PlayGame;
+                break;
             }
         }
 
