@@ -133,8 +133,9 @@ namespace RENLAVO
                     mIsCurrentStateFinished = isFinished;
                 }
 
-                // A state that finishes on entry gets no immediate UpdateState call.
-                if (isFinished)
+                // A state that finishes on entry, or switches to another during it, gets no
+                // immediate UpdateState call.
+                if (isFinished || stateSwitchCount != sStateSwitchCount状态变更计数)
                 {
                     return;
                 }
@@ -185,7 +186,14 @@ namespace RENLAVO
                 // time rather than matching it exactly.
                 state.pStateTime += Time.smoothDeltaTime;
 
-                return state.UpdateState();
+                // As in SetNextState, the result is kept only if the update did not switch state.
+                int stateSwitchCount = sStateSwitchCount状态变更计数;
+                bool isFinished = state.UpdateState();
+                if (stateSwitchCount == sStateSwitchCount状态变更计数)
+                {
+                    mIsCurrentStateFinished = isFinished;
+                }
+                return isFinished;
             }
 
             return false;
