@@ -361,13 +361,13 @@ public class Snake : MonoBehaviour
             {
                 for (int i = 0; i < tempSnakeCount; i++)
                 {
-                    // The ripple steps 0.1 s per segment. The step whose index matches the live
-                    // count minus one schedules DestroyBomb 0.1 s later.
+                    // The ripple steps 0.1 s per segment. The last step schedules DestroyBomb 0.1 s
+                    // later, even if an obstacle has shortened the body meanwhile.
                     this.DelayCall<int>((i + 1) * 0.1f, (myi) =>
                     {
                         mSnakeBody[myi].transform.DOScale(new Vector3(1.2f, 1.2f, 1.2f), 0.1f);
                         mSnakeBody[myi].GetComponent<SnakeBodyMoveController>().BackAnimation();
-                        if ((myi == GamePref.sInstance.mSnakeBodyCount - 1))
+                        if ((myi == tempSnakeCount - 1))
                         {
                             this.DelayCall(0.1f, () =>
                             {
@@ -686,13 +686,12 @@ public class Snake : MonoBehaviour
                 mSnakeBody[i].SetActive(false);
             }
         }
-        // Candies eaten while the bomb ran only raised mBombAddCandyCount. Their growth is applied
-        // now, after the cut.
+        // Candies eaten while the bomb ran were counted at once, but for growth they only raised
+        // mBombAddCandyCount. Their growth is applied now, after the cut.
         if (GamePref.sInstance.mBombAddCandyCount > 0)
         {
             for (int i = 0; i < GamePref.sInstance.mBombAddCandyCount; i++)
             {
-                GamePref.sInstance.mCandyNumber += 1;
                 AddSnakeBody();
             }
         }
@@ -899,7 +898,8 @@ public class Snake : MonoBehaviour
     {
         if (GamePref.sInstance.mCandyNumber >= GamePref.sInstance.mSubCandyNumber)
         {
-            if (GamePref.sInstance.mGameState != GamePref.GameState.GameOver)
+            // A candy that arrives once success has begun starts nothing again.
+            if (GamePref.sInstance.mGameState != GamePref.GameState.GameOver && GamePref.sInstance.mGameState != GamePref.GameState.StartSuccseeed && GamePref.sInstance.mGameState != GamePref.GameState.GameSuccseeed)
             {
                 GamePref.sInstance.mHistoryGameState = GamePref.sInstance.mGameState;
                 GamePref.sInstance.mGameState = GamePref.GameState.StartSuccseeed;
