@@ -328,7 +328,11 @@ public class GameAI : MonoBehaviour
 
     public void ShowMagnetEnergy()
     {
-        Vector3 tempPosition = mSliderGameObjects[3].transform.localPosition;
+        // The bar returns to the off-screen spot Init gave it, even when a magnet is taken while the
+        // bar is shown; the new magnet's drain and expiry replace the pending ones.
+        Vector3 tempPosition = mMagnetEnergy + new Vector3(-mSliderGameObjects[3].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
+        mMagnetEnergyTimer = 0;
+        this.DelayKill("MagnetEnergy1");
         mSliderChildGameObjects[1].GetComponent<Image>().fillAmount = 1;
         mSliderGameObjects[3].transform.DOLocalMove(mMagnetEnergy, 0.5f).OnComplete(() =>
         {
@@ -378,7 +382,9 @@ public class GameAI : MonoBehaviour
 
     public void HideMagnetEnergy()
     {
-        Vector3 tempPosition = mSliderGameObjects[3].transform.localPosition;
+        // The bar slides back to its off-screen spot, and the pending expiry is dropped.
+        Vector3 tempPosition = mMagnetEnergy + new Vector3(-mSliderGameObjects[3].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
+        this.DelayKill("MagnetEnergy1");
 
         mIsMagnetEnergy = false;
         GamePref.sInstance.mIsHaveMagnetic = false;

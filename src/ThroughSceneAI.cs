@@ -193,8 +193,8 @@ public class ThroughSceneAI : MonoBehaviour
         }
         // Each active bar drains linearly over five seconds; for example, after 2.5 s the fill is
         // 1 - 2.5 / 5 = 0.5. Image.fillAmount is clamped to 0..1, so any time past five seconds
-        // reads as empty. The timers are reset only in the 5.5 s callbacks of the Show…Energy
-        // methods.
+        // reads as empty. The timers are reset when a Show…Energy method starts and in its 5.5 s
+        // callback.
         if (mIsStaticPropEnergy)
         {
             mStaticPropEnergyTimer += Time.deltaTime;
@@ -238,7 +238,7 @@ public class ThroughSceneAI : MonoBehaviour
         mPressPropEnergy = new Vector3(tempWidthX - tempScreen, 0, 0);
 
         // Each bar starts one parent width to the left of its target; in the example that is -10 -
-        // 300 = -310. The Show…Energy methods capture this spot before sliding in and return to it
+        // 300 = -310. The Show…Energy methods slide each bar in from this spot and return it here
         // afterwards.
         mSliderGameObjects[0].transform.localPosition = mStaticPropEnergy + new Vector3(-mSliderGameObjects[0].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
         mSliderGameObjects[1].transform.localPosition = mMagnetEnergy + new Vector3(-mSliderGameObjects[1].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
@@ -313,9 +313,12 @@ public class ThroughSceneAI : MonoBehaviour
     /// </summary>
     public void ShowStaticPropEnergy()
     {
-        // The bar's current off-screen position is captured before it moves, so the 5.5 s callback
-        // can slide it back there.
-        Vector3 tempPosition = mSliderGameObjects[0].transform.localPosition;
+        // The bar's off-screen position, as Init placed it, is kept so the 5.5 s callback can slide
+        // it back there, even when the prop is taken again while the bar is shown; the new drain
+        // and callback then replace the pending ones.
+        Vector3 tempPosition = mStaticPropEnergy + new Vector3(-mSliderGameObjects[0].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
+        mStaticPropEnergyTimer = 0;
+        _DDDelayExtention.DelayKill(this, "ThroughStaticPropEnergy");
         mSliderChildGameObjects[0].GetComponent<Image>().fillAmount = 1;
         (mSliderGameObjects[0].transform.DOLocalMove(mStaticPropEnergy, 0.5f)).OnComplete(() =>
         {
@@ -333,7 +336,7 @@ public class ThroughSceneAI : MonoBehaviour
             }
         });
         //5秒后恢复运动
-        _DDDelayExtention.DelayCall(this, 5.5f, () =>
+        _DDDelayExtention.DelayCall(this, "ThroughStaticPropEnergy", 5.5f, () =>
         {
             // This callback is scheduled from the call itself, not from the end of the slide-in,
             // so the effect lasts about 5 s after the bar arrives. It resumes the same tween ids,
@@ -358,9 +361,11 @@ public class ThroughSceneAI : MonoBehaviour
     /// </summary>
     public void ShowMagnetEnergy()
     {
-        // Same pattern as the freeze bar: capture the off-screen spot, refill the bar and slide it
+        // Same pattern as the freeze bar: keep the off-screen spot, refill the bar and slide it
         // to mMagnetEnergy.
-        Vector3 tempPosition = mSliderGameObjects[1].transform.localPosition;
+        Vector3 tempPosition = mMagnetEnergy + new Vector3(-mSliderGameObjects[1].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
+        mMagnetEnergyTimer = 0;
+        _DDDelayExtention.DelayKill(this, "ThroughMagnetEnergy");
         mSliderChildGameObjects[1].GetComponent<Image>().fillAmount = 1;
         (mSliderGameObjects[1].transform.DOLocalMove(mMagnetEnergy, 0.5f)).OnComplete(() =>
         {
@@ -374,7 +379,7 @@ public class ThroughSceneAI : MonoBehaviour
 
         });
         //5秒后恢复运动
-        _DDDelayExtention.DelayCall(this, 5.5f, () =>
+        _DDDelayExtention.DelayCall(this, "ThroughMagnetEnergy", 5.5f, () =>
         {
             mIsMagnetEnergy = false;
 
@@ -399,7 +404,9 @@ public class ThroughSceneAI : MonoBehaviour
         // power-up's pause, a kill cannot be undone, so a later DOTween.Play(200) affects only
         // tweens created after this point.
         DOTween.Kill(200);
-        Vector3 tempPosition = mSliderGameObjects[2].transform.localPosition;
+        Vector3 tempPosition = mPressPropEnergy + new Vector3(-mSliderGameObjects[2].transform.parent.GetComponent<RectTransform>().sizeDelta.x, 0, 0);
+        mPressPropEnergyTimer = 0;
+        _DDDelayExtention.DelayKill(this, "ThroughPressPropEnergy");
         mSliderChildGameObjects[2].GetComponent<Image>().fillAmount = 1;
         (mSliderGameObjects[2].transform.DOLocalMove(mPressPropEnergy, 0.5f)).OnComplete(() =>
         {
@@ -424,7 +431,7 @@ public class ThroughSceneAI : MonoBehaviour
             }
         });
         //5秒后恢复运动
-        _DDDelayExtention.DelayCall(this, 5.5f, () =>
+        _DDDelayExtention.DelayCall(this, "ThroughPressPropEnergy", 5.5f, () =>
         {
             // After 5.5 s the same branch choice restarts the z-scale tweens. The children are
             // looked up again, so obstacles added or removed since the start are included or
