@@ -97,9 +97,9 @@ public class SnakeBodyDestory : MonoBehaviour {
                         }
                     }
 
-                    if (GamePref.sInstance.mGameState == GamePref.GameState.ThroughAnimation)
+                    if (GamePref.sInstance.mGameState == GamePref.GameState.ThroughAnimation && GamePref.sInstance.mSnakeBodyCount > 0)
                     {
-                        // Count - 1 is the new tail after the cut.
+                        // Count - 1 is the new tail after the cut; a cut at segment 0 leaves none.
                         mSnakeBody[GamePref.sInstance.mSnakeBodyCount - 1].tag = "EndSnakeBody";
                     }
 

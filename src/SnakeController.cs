@@ -271,7 +271,7 @@ public class SnakeController : MonoBehaviour
                         {
                             tempWalls[i].tag = "Wall";
                         }
-                        DOTween.Kill(500);
+                        DOTween.Kill(999);
                         mFingerImage.transform.parent.gameObject.SetActive(false);
                     }
                     // Killing id 500 stops any turn still in progress before the new one starts.
@@ -601,8 +601,9 @@ public class SnakeController : MonoBehaviour
         }
         // Obstacles and tagged walls end the stage: vibrate for 50 ms, drop the magnet effect,
         // spawn the failure effect at mFailedEffect's position and set EndThrough, which makes
-        // Update and OnTouch stop motion. Walls only carry the "Wall" tag after the first tap.
-        if (collider.gameObject.tag == "Obstacle" || collider.gameObject.tag == "Wall")
+        // Update and OnTouch stop motion. Walls only carry the "Wall" tag after the first tap. Only
+        // the first hit counts, so the return runs once.
+        if ((collider.gameObject.tag == "Obstacle" || collider.gameObject.tag == "Wall") && GamePref.sInstance.mGameState != GamePref.GameState.EndThrough)
         {
             DDVibrator.Vibrate毫秒(50);
             if (GamePref.sInstance.mIsHaveMagneticThrough)

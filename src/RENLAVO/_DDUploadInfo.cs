@@ -92,9 +92,9 @@ namespace RENLAVO {
         public static int GetLocalTimeZoneMinute() {
             DateTime l = DateTime.Now;
             DateTime u = DateTime.UtcNow;
-            // Adding 0.5 before the cast absorbs the tiny gap between the two clock reads. For
-            // UTC+8, 479.9999 minutes becomes 480.
-            return (int)((l - u).TotalMinutes + 0.5);
+            // Adding 0.5 before rounding down absorbs the tiny gap between the two clock reads. For
+            // UTC+8, 479.9999 minutes becomes 480, and for UTC-5, -300.0001 becomes -300.
+            return (int)Math.Floor((l - u).TotalMinutes + 0.5);
         }
 
         public static string GetLocalTime() {
