@@ -34,7 +34,7 @@ public class FrameworkCoreTests : GameTest
         Assert.Equal(100, GamePref.sInstance.JK金块);
     }
 
-    enum Step { Idle, Count, Done }
+    enum Step { Idle, Count, Done, Redirect }
 
     class Fsm : DDFsm<Step, Fsm> { }
 
@@ -42,16 +42,22 @@ public class FrameworkCoreTests : GameTest
     {
         public readonly List<string> Log;
         readonly int mFinishAfter;
+        readonly Step? mSwitchTo;
 
-        public Recorder(Step key, int finishAfter, List<string> log) : base(key)
+        public Recorder(Step key, int finishAfter, List<string> log, Step? switchTo = null) : base(key)
         {
             mFinishAfter = finishAfter;
             Log = log;
+            mSwitchTo = switchTo;
         }
 
         public override bool EnterState(DDState<Step, Fsm> last, params object[] data)
         {
             Log.Add("enter " + pStateKey + " from " + (last == null ? "none" : last.pStateKey.ToString()) + " " + data.Length);
+            if (mSwitchTo != null)
+            {
+                pParentFsm.SetNextState(mSwitchTo.Value);
+            }
             return mFinishAfter == 0;
         }
 
@@ -71,24 +77,29 @@ public class FrameworkCoreTests : GameTest
         var fsm = new Fsm();
         fsm.AddState(new Recorder(Step.Count, 2, log));
         fsm.AddState(new Recorder(Step.Done, 0, log));
+        fsm.AddState(new Recorder(Step.Redirect, 1, log, Step.Done));
         fsm.AddEmptyState(Step.Idle);
         Assert.Same(fsm, fsm.GetState(Step.Count).pParentFsm);
 
         fsm.SetNextState(Step.Count, "go");
         Assert.False(fsm.UpdateFsm());
         Assert.True(fsm.UpdateFsm());
+        Assert.True(fsm.UpdateFsm());
         fsm.SetNextState(Step.Done);
         Assert.True(fsm.UpdateFsm());
         Assert.True(fsm.UpdateFsm());
         fsm.SetNextState(Step.Idle);
         Assert.False(fsm.UpdateFsm());
+        // A state that hands on during its entry is not updated after it has been left.
+        fsm.SetNextState(Step.Redirect);
 
         Assert.Equal(new[]
         {
             "enter Count from none 1", "update Count 0", "update Count 1", "update Count 2",
             "exit Count to Done", "enter Done from Count 0", "exit Done to Idle",
+            "enter Redirect from Idle 0", "exit Redirect to Done", "enter Done from Redirect 0",
         }, log);
-        Assert.Equal(Step.Idle, fsm.pKey);
+        Assert.Equal(Step.Done, fsm.pKey);
     }
 
     [Fact]

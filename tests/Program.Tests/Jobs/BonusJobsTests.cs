@@ -199,12 +199,72 @@ public class BonusJobsTests : GameSceneTest
         Assert.True(GamePref.sInstance.mIsHaveStatic);
         Assert.NotNull(GameObject.Find("ThroughSceneCanvas/ThroughParent/RewardProp/CreateRocket"));
 
+        // A freeze taken again while its bar is shown lasts from then on, and the bar leaves after.
+        Transform bar = Get<GameObject[]>(Stage, "mSliderGameObjects")[0].transform;
+        Vector3 shown = bar.localPosition;
+        Run(2);
+        Player.TriggerEnter(head, Pickup("BonusStaticProp"));
+        Run(4);
+        Assert.True(GamePref.sInstance.mIsHaveStatic);
+        Run(2);
+        Assert.False(GamePref.sInstance.mIsHaveStatic);
+        Assert.True(bar.localPosition.x < shown.x);
+
+        // Two walls at once: the stage returns once.
         Player.TriggerEnter(head, Stage.GetWall()[0].GetComponent<Collider>());
+        Player.TriggerEnter(head, Stage.GetWall()[1].GetComponent<Collider>());
         Assert.Equal(GamePref.GameState.EndThrough, GamePref.sInstance.mGameState);
         Run(1.1f);
         Assert.Equal(1, SceneManager.sceneCount);
+        Assert.Single(GameObject.Find("GameSceneCanvas").transform.Cast<Transform>(), t => t.name == "mEffect(Clone)");
         Assert.Equal(GamePref.GameState.PlayGame, GamePref.sInstance.mGameState);
         Assert.True(AI.enabled);
+        Assert.Empty(Exceptions);
+    }
+
+    [Fact]
+    public void Job16_RocketsBlastEachNearObstacleOnceAndDestroyOnesWithoutAnEffect()
+    {
+        EnterBonusStage();
+        Transform layout = GameObject.Find("ThroughSceneCanvas/ThroughParent/ObstacleParent").transform;
+        Obstacles template = layout.GetComponentInChildren<Obstacles>();
+        Obstacles Place(float x, bool effect)
+        {
+            Obstacles obstacle = Object.Instantiate(template, template.transform.parent);
+            obstacle.transform.position = new Vector3(x, 100, 0);
+            if (!effect)
+            {
+                Set(obstacle.GetComponent<RocketEffect>(), "mRocketEffect", null);
+            }
+            return obstacle;
+        }
+        GameObject Fire(GameObject target)
+        {
+            Player.TriggerEnter(BonusHead.GetComponent<Collider>(), Pickup("BonusRocket"));
+            Player.Frame();
+            GameObject rocket = GameObject.Find("ThroughSceneCanvas/ThroughParent/RewardProp/CreateRocket");
+            rocket.transform.position = target.transform.position;
+            Player.TriggerEnter(rocket.GetComponent<Collider>(), target.GetComponent<Collider>());
+            Player.Frame();
+            return rocket;
+        }
+
+        Obstacles hit = Place(100, true), near = Place(101, true);
+        Assert.True(Fire(hit.gameObject) == null);
+        Assert.True(hit == null && near == null);
+        Assert.Equal(2, layout.Cast<Transform>().Count(t => t.name == "mRocketEffect(Clone)"));
+
+        Obstacles bare = Place(200, false);
+        Assert.True(Fire(bare.gameObject) == null);
+        Assert.True(bare == null);
+
+        bare = Place(300, false);
+        GameObject part = Make("Part", bare.transform);
+        part.tag = "Obstacle";
+        part.AddComponent<SphereCollider>();
+        Assert.True(Fire(part) == null);
+        Assert.True(bare == null);
+        Assert.Equal(2, layout.Cast<Transform>().Count(t => t.name == "mRocketEffect(Clone)"));
         Assert.Empty(Exceptions);
     }
 

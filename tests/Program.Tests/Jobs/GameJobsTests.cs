@@ -13,7 +13,9 @@ public class GameJobsTests : GameSceneTest
         Host.LoadMain();
         Player.Frame();
         GameObject background = GameObject.Find("MainSceneCanvas");
-        EventSystem.current.pointerHits.Add(GameObject.Find("MainSceneCanvas/MainSceneSettingButton"));
+        GameObject setting = GameObject.Find("MainSceneCanvas/MainSceneSettingButton");
+        EventSystem.current.pointerHits.Add(Make("Label", setting.transform));
+        EventSystem.current.pointerHits.Add(setting);
         Input.SetMouseButton(0, true);
         Player.Frame();
         Input.SetMouseButton(0, false);
@@ -76,6 +78,15 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal(0, TurnInOneFrame(), 2);
         Touch(true, 360 + 300);
         Assert.Equal(-126f / 60, TurnInOneFrame(), 2);
+
+        // A level resumed before its food was shown: the first tap, over two objects, shows one wave.
+        Touch(false, 360 + 300);
+        StartLevel();
+        GamePref.sInstance.mGameState = GamePref.GameState.StartGame;
+        Touch(true, 360, 640, GameObject.Find("GameSceneCanvas"));
+        Touch(false, 360, 640, GameObject.Find("GameSceneCanvas"));
+        Assert.Equal(GamePref.sInstance.mCanCreateSnakeFoodCount, GamePref.sInstance.mCreateSnakeGameObjects.FindAll(c => c.activeSelf).Count);
+        Assert.Equal(GamePref.GameState.StartGame, GamePref.sInstance.mHistoryGameState);
         Assert.Empty(Exceptions);
     }
 
@@ -147,6 +158,27 @@ public class GameJobsTests : GameSceneTest
         Assert.Empty(Exceptions);
     }
 
+    [Fact]
+    public void Job10_ABombEndsEvenIfAnObstacleCutsTheBodyAndCountsCandiesEatenMeanwhileOnce()
+    {
+        StartLevel();
+        Collider head = Head.GetComponent<Collider>();
+        Touch(true, 360);
+        Touch(false, 360);
+        Player.TriggerEnter(head, Pickup("Bomb"));
+        EatCandies(head, null, 1);
+        Run(0.1f);
+        Player.TriggerEnter(head, Pickup("Obstacle"));
+        Assert.Equal(1, GamePref.sInstance.mSnakeBodyCount);
+        Run(0.5f);
+        // The bomb leaves two segments, and the candy's growth comes after it.
+        Assert.Equal(1, GamePref.sInstance.mCandyNumber);
+        Assert.Equal(3, GamePref.sInstance.mSnakeBodyCount);
+        EatCandies(head, null, 1);
+        Assert.Equal(4, GamePref.sInstance.mSnakeBodyCount);
+        Assert.Empty(Exceptions);
+    }
+
     static int FailedScenes()
     {
         int count = 0;
@@ -164,6 +196,10 @@ public class GameJobsTests : GameSceneTest
         Collider head = Head.GetComponent<Collider>();
         GameObject[] body = Get<GameObject[]>(Head, "mSnakeBody");
         Assert.InRange(GamePref.sInstance.mSnakeBodyCount, 2, 3);
+        Touch(true, 360);
+        Touch(false, 360);
+        SphereCollider candy = GamePref.sInstance.mCreateSnakeGameObjects.Find(c => c.activeSelf).GetComponent<SphereCollider>();
+        float radius = candy.radius;
 
         // Two or three segments lose the largest n with n(n+1)/2 <= count, leaving one.
         Collider obstacle = Pickup("Obstacle");
@@ -183,6 +219,8 @@ public class GameJobsTests : GameSceneTest
         Player.TriggerEnter(head, Pickup("Obstacle"));
         Assert.Equal(GamePref.GameState.GameOver, GamePref.sInstance.mGameState);
         Assert.Equal(1, FailedScenes());
+        // Game over narrows the candies' triggers only where a magnet had enlarged them.
+        Assert.Equal(radius, candy.radius);
         Assert.Empty(Exceptions);
     }
 
@@ -230,6 +268,15 @@ public class GameJobsTests : GameSceneTest
         Input.SetMouseButton(0, false);
         Run(1.1f);
         Assert.Equal("GameScene", SceneManager.GetSceneAt(0).name);
+        // A tap on a button's label is the button's, not the screen's.
+        GameObject close = Make("FailedSceneCloseButton", failed.transform.parent);
+        EventSystem.current.pointerHits.InsertRange(0, new[] { Make("Label", close.transform), close });
+        Input.SetMouseButton(0, true);
+        Player.Frame();
+        Input.SetMouseButton(0, false);
+        Player.Frame();
+        Assert.Equal(2, SceneManager.sceneCount);
+        EventSystem.current.pointerHits.RemoveRange(0, 2);
         Input.SetMouseButton(0, true);
         Player.Frame();
         Input.SetMouseButton(0, false);

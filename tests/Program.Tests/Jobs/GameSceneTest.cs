@@ -141,11 +141,15 @@ public abstract class GameSceneTest : GameTest
         return body;
     }
 
-    /// <summary>A touch of the single pointer at a point in pixels, on the touch area GameSceneParent.</summary>
-    protected static void Touch(bool down, float x, float y = 640)
+    /// <summary>
+    /// A touch of the single pointer at a point in pixels, on the touch area GameSceneParent, with
+    /// the given objects below it.
+    /// </summary>
+    protected static void Touch(bool down, float x, float y = 640, params GameObject[] below)
     {
         UnityEngine.EventSystems.EventSystem.current.pointerHits.Clear();
         UnityEngine.EventSystems.EventSystem.current.pointerHits.Add(GameObject.Find("GameSceneCanvas/GameSceneParent"));
+        UnityEngine.EventSystems.EventSystem.current.pointerHits.AddRange(below);
         Input.mousePosition = new Vector3(x, y, 0);
         Input.SetMouseButton(0, down);
         Player.Frame();

@@ -82,6 +82,7 @@ public class MenuJobsTests : GameTest
         if (ai is PauseAI || ai is FailedAI || ai is SkinAI)
         {
             Get<GameObject>(ai, "mLight").AddComponent<Light>();
+            Get<GameObject>(ai, "mLight").layer = (int)GameLayerMaskType.PopupBox;
         }
         if (ai is PauseAI)
         {
@@ -398,6 +399,7 @@ public class MenuJobsTests : GameTest
         }
         Pref.mIsCreateSnakeFood = true;
         Pause();
+        Assert.Equal(1 << (int)GameLayerMaskType.PopupBox, Get<GameObject>(pause, "mLight").GetComponent<Light>().cullingMask);
         Click(Make("PauseScenePauseButton"), Controller(pause).OnPauseScenePauseButtonClick);
         Assert.Equal(GamePref.GameState.PlayGame, Pref.mGameState);
         Assert.Equal("GameScene", Top);
