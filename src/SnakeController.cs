@@ -271,6 +271,8 @@ public class SnakeController : MonoBehaviour
                         {
                             tempWalls[i].tag = "Wall";
                         }
+                        DOTween.Kill(500);
+                        // The finger hint's endless loop stops with its image.
                         DOTween.Kill(999);
                         mFingerImage.transform.parent.gameObject.SetActive(false);
                     }
