@@ -37,7 +37,10 @@ public class CandyController : MonoBehaviour
 
     private void Awake()
     {
-        // The listeners are registered in Awake. The radius baseline is only read in Start.
+        // The listeners are registered in Awake, and the radius baseline is read with them: a candy
+        // hidden right after it is made gets the events before its Start.
+        // This is the base radius that the enlarge and narrow guards compare against.
+        mTriggerRadius = GetComponent<SphereCollider>().radius;
         DDEvent.AddListener(this, GameEventType.EnlargeTrigger_放大触发器, EnlargeTrigger);
         DDEvent.AddListener(this, GameEventType.NarrowTrigger_缩小触发器, NarrowTrigger);
 
@@ -45,8 +48,6 @@ public class CandyController : MonoBehaviour
 
     void Start()
     {
-        // This is the base radius that the enlarge and narrow guards compare against.
-        mTriggerRadius = GetComponent<SphereCollider>().radius;
         // An object with this exact name must exist, or OnDestroy fails when it spawns the effect.
         mCandyParent = GameObject.Find("GameSceneCanvas (1)");
     }

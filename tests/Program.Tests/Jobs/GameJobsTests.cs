@@ -133,6 +133,8 @@ public class GameJobsTests : GameSceneTest
         Assert.Equal("1", Get<UnityEngine.UI.Text>(AI, "mCoinCount").text);
 
         float radius = kept.GetComponent<SphereCollider>().radius;
+        SphereCollider hidden = GamePref.sInstance.mCreateSnakeFood[0].GetComponent<SphereCollider>();
+        float hiddenRadius = hidden.radius;
         Player.TriggerEnter(head, Pickup("Magnet"));
         Run(0.6f);
         Assert.True(GamePref.sInstance.mIsHaveMagnetic);
@@ -140,6 +142,7 @@ public class GameJobsTests : GameSceneTest
         Run(5);
         Assert.False(GamePref.sInstance.mIsHaveMagnetic);
         Assert.Equal(radius, kept.GetComponent<SphereCollider>().radius, 3);
+        Assert.Equal(hiddenRadius, hidden.radius, 3);
 
         GameObject rocket = Get<GameObject>(AI, "mRocket");
         Assert.True(rocket.activeSelf);
