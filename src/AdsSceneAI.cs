@@ -81,7 +81,7 @@ public class AdsSceneAI : MonoBehaviour
         tempGameO.ddexSetLayer把父Layer赋给本对象及其子孙();
         // The int overload excludes the maximum, so this gives 20 to 40 inclusive.
         int tempCoinCount = UnityEngine.Random.Range(20, 41);
-        Text coinNumber = (Text)tempGameO.transform.Find("CoinNumber").GetComponent<Text>();
+        Text coinNumber = tempGameO.transform.Find("CoinNumber").GetComponent<Text>();
         coinNumber.text = "+" + tempCoinCount;
         coinNumber.gameObject.transform.DOLocalMoveY(120f, 2, false);
         // The label fades in over 1.5 s, holds for 0.5 s and fades out over 1 s. Only then are the
