@@ -178,7 +178,7 @@ public class PauseAI : MonoBehaviour {
         mSliderGameObjects[0].GetComponent<Slider>().value 
             = GamePref.sInstance.mCandyNumber / (GamePref.sInstance.mSubCandyNumber * 1f);
 
-        ((RectTransform)mSliderGameObjects[1].GetComponent<RectTransform>()).localPosition
+        mSliderGameObjects[1].GetComponent<RectTransform>().localPosition
             = new Vector3(-140, 0, 0) + new Vector3(280f * (GamePref.sInstance.mCandyNumber / (GamePref.sInstance.mSubCandyNumber * 1f)), 0, 0);
 
         //动画实现
