@@ -516,7 +516,7 @@ public class GameController : MonoBehaviour
 
     public void InitEffect ()
 	{
-        var branch = Instantiate (mEffect) as GameObject;
+        var branch = Instantiate (mEffect);
         branch.transform.parent = GameObject.Find ("GameSceneCanvas").transform;
         // Placed at local z 880 under the canvas with unit scale.
         branch.transform.localPosition = new Vector3 (0, 0, 880);
@@ -659,7 +659,7 @@ public class GameController : MonoBehaviour
             for (int i = 0; i < tempList.Count; i++)
             {
                 tempIndex = UnityEngine.Random.Range(0, mObstaclePrefab.Length);
-                var branch = Instantiate(mObstaclePrefab[tempIndex]) as GameObject;
+                var branch = Instantiate(mObstaclePrefab[tempIndex]);
                 branch.transform.parent = mObstacleParent.transform;
                 branch.transform.localScale = new Vector3(1, 1, 1);
                 branch.transform.position = tempList[i];
@@ -674,7 +674,7 @@ public class GameController : MonoBehaviour
             {
                 int tempRint = UnityEngine.Random.Range(0, tempList.Count);
                 tempIndex = UnityEngine.Random.Range(0, mObstaclePrefab.Length);
-                var branch = Instantiate (mObstaclePrefab[tempIndex]) as GameObject;
+                var branch = Instantiate (mObstaclePrefab[tempIndex]);
                 branch.transform.parent = mObstacleParent.transform;
                 branch.transform.localScale = new Vector3 (1, 1, 1);
                 branch.transform.position = tempList[tempRint];
@@ -721,7 +721,7 @@ public class GameController : MonoBehaviour
         if (mSpecialObstaclePrefab!=null&&mSpecialObstaclePrefab.Length>0)
         {
             int tempIndex = UnityEngine.Random.Range(0, mSpecialObstaclePrefab.Length);
-            var branch = Instantiate(mSpecialObstaclePrefab[tempIndex]) as GameObject;
+            var branch = Instantiate(mSpecialObstaclePrefab[tempIndex]);
             branch.transform.parent = mObstacleParent.transform;
             branch.transform.localScale = new Vector3(1, 1, 1);
             branch.transform.localPosition = new Vector3(0, 0, 0);
@@ -820,7 +820,7 @@ public class GameController : MonoBehaviour
             }
         }
         var temCount = UnityEngine.Random.Range(0, tempList.Count);
-        var branch = Instantiate(mPassThrounghProp) as GameObject;
+        var branch = Instantiate(mPassThrounghProp);
         branch.transform.parent = mPropParent.transform;
         branch.transform.localScale = new Vector3(0, 0, 0);
         branch.transform.position = tempList[temCount];
@@ -850,7 +850,7 @@ public class GameController : MonoBehaviour
             }
         }
         var temCount = UnityEngine.Random.Range(0, tempList.Count);
-        var branch = Instantiate(mBombPrefasb) as GameObject;
+        var branch = Instantiate(mBombPrefasb);
         branch.transform.parent = mPropParent.transform;
         branch.transform.localScale = new Vector3(0, 0, 0);
         branch.transform.position = tempList[temCount];
@@ -880,7 +880,7 @@ public class GameController : MonoBehaviour
             }
         }
         var temCount = UnityEngine.Random.Range(0, tempList.Count);
-        var branch = Instantiate(mMagnetPrefab) as GameObject;
+        var branch = Instantiate(mMagnetPrefab);
         branch.transform.parent = mPropParent.transform;
         branch.transform.localScale = new Vector3(0, 0, 0);
         branch.transform.position = tempList[temCount];
@@ -972,7 +972,7 @@ public class GameController : MonoBehaviour
             GamePool.SpawnPlayAudio_落雷的声音(this);
             mThrounghdoor.SetActive(true);
             mThrounghdoor.transform.localScale = new Vector3(2, 2, 2);
-            var tempMPassThrounghPropEffectLinght = Instantiate(mPassThrounghPropEffectLinght) as GameObject;
+            var tempMPassThrounghPropEffectLinght = Instantiate(mPassThrounghPropEffectLinght);
             tempMPassThrounghPropEffectLinght.transform.parent = mThrounghdoor.transform;
             tempMPassThrounghPropEffectLinght.transform.localPosition = new Vector3(0, 0, 0);
             tempMPassThrounghPropEffectLinght.transform.localScale = new Vector3(1, 1, 1);
