@@ -26,10 +26,10 @@ public class SnakeBodyController : MonoBehaviour
 		{
 			if (!this.mIsShow)
 			{
-				int num = int.Parse(base.name);
+				int bodyIndex = int.Parse(base.name);
 				// Only the last segment, at index mSnakeBodyCount - 1, enables the door's collider
 				// and trigger, after a 1 second delay.
-				if (num == GamePref.sInstance.mSnakeBodyCount - 1)
+				if (bodyIndex == GamePref.sInstance.mSnakeBodyCount - 1)
 				{
 					_DDDelayExtention.DelayCall(this, 1f, delegate()
 					{
@@ -38,9 +38,9 @@ public class SnakeBodyController : MonoBehaviour
 					});
 				}
 				base.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
-				int num2 = int.Parse(base.gameObject.name);
+				int index = int.Parse(base.gameObject.name);
 				// Segments 0 and 1 keep their colliders off.
-				if (num2 > 1)
+				if (index > 1)
 				{
 					base.GetComponent<SphereCollider>().enabled = true;
 				}
@@ -54,33 +54,33 @@ public class SnakeBodyController : MonoBehaviour
 	private void Init()
 	{
 		List<float> snakeDis = this.mSnakeController.GetSnakeDis();
-		List<float> list = new List<float>();
+		List<float> distances = new List<float>();
 		int count = snakeDis.Count;
 		List<GameObject> snakeBody = base.transform.parent.GetComponent<SnakeParent>().GetSnakeBody();
 		for (int i = 0; i < snakeDis.Count; i++)
 		{
-			list.Add(snakeDis[i]);
+			distances.Add(snakeDis[i]);
 		}
 		if (base.name == "0")
 		{
 			// Segment 0 follows the head; every other segment n follows body entry n - 1.
 			this.mFollowGameObject = this.mSnakeController.gameObject;
-			this.mMaxDis = list[0];
+			this.mMaxDis = distances[0];
 		}
 		else
 		{
-			int num = int.Parse(base.gameObject.name);
+			int index = int.Parse(base.gameObject.name);
 			// Indices past the end of the distance list reuse its last entry; with 3 distances,
 			// segment 5 uses the third one.
-			if (num > count - 1)
+			if (index > count - 1)
 			{
-				this.mMaxDis = list[count - 1];
+				this.mMaxDis = distances[count - 1];
 			}
 			else
 			{
-				this.mMaxDis = list[num];
+				this.mMaxDis = distances[index];
 			}
-			this.mFollowGameObject = snakeBody[num - 1];
+			this.mFollowGameObject = snakeBody[index - 1];
 		}
 	}
 
@@ -115,12 +115,12 @@ public class SnakeBodyController : MonoBehaviour
 
 	private void TurnTo()
 	{
-		Vector3 localPosition = this.mFollowGameObject.transform.localPosition - base.transform.localPosition;
+		Vector3 offset = this.mFollowGameObject.transform.localPosition - base.transform.localPosition;
 		// Atan2(x, y) measures the angle from the +Y axis, and negating it for z makes local up
 		// point at the target; for example, a target directly to the right gives 90° and a -90°
 		// turn.
-		float num = Mathf.Atan2(localPosition.x, localPosition.y) * 57.29578f;
-		base.transform.rotation = Quaternion.Euler(0f, 0f, -num);
+		float angle = Mathf.Atan2(offset.x, offset.y) * 57.29578f;
+		base.transform.rotation = Quaternion.Euler(0f, 0f, -angle);
 	}
 
 	private SnakeController mSnakeController;
