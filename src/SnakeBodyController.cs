@@ -119,7 +119,7 @@ public class SnakeBodyController : MonoBehaviour
 		// Atan2(x, y) measures the angle from the +Y axis, and negating it for z makes local up
 		// point at the target; for example, a target directly to the right gives 90° and a -90°
 		// turn.
-		float angle = Mathf.Atan2(offset.x, offset.y) * 57.29578f;
+		float angle = Mathf.Atan2(offset.x, offset.y) * Mathf.Rad2Deg;
 		base.transform.rotation = Quaternion.Euler(0f, 0f, -angle);
 	}
 
