@@ -124,15 +124,15 @@ public class SnakeBodyMoveController : MonoBehaviour
     void Init()
     {
         List<float> mSankeDis = mSnake.GetSnakeDis();                             //蛇的距离集合
-        List<float> mThroo = new List<float>();
+        List<float> mTempDis = new List<float>();
 
-        int mSnakeBodyCount = mSankeDis.Count;
+        int mDisCount = mSankeDis.Count;
 
         List<GameObject> mSnakeGameObjects = mSnake.GetSnakeBody();
 
         for (int i = 0; i < mSankeDis.Count; i++)
         {
-            mThroo.Add(mSankeDis[i]);
+            mTempDis.Add(mSankeDis[i]);
         }
 
 
@@ -141,20 +141,20 @@ public class SnakeBodyMoveController : MonoBehaviour
         {
             //设置这个第一个蛇头第一次需要跟随的节点
             mFollowGameObject = mSnake.gameObject.transform.parent.gameObject;            //蛇头的GamemObject
-            mMaxDis = mThroo[0];
+            mMaxDis = mTempDis[0];
         }
         else
         {
             int mIndex = int.Parse(this.gameObject.name);
             // Indices past the distance list reuse its last entry. For example, with 3 distances,
-            // index 5 uses mThroo[2].
-            if (mIndex > mSnakeBodyCount - 1)
+            // index 5 uses mTempDis[2].
+            if (mIndex > mDisCount - 1)
             {
-                mMaxDis = mThroo[mSnakeBodyCount - 1];
+                mMaxDis = mTempDis[mDisCount - 1];
             }
             else
             {
-                mMaxDis = mThroo[mIndex];
+                mMaxDis = mTempDis[mIndex];
             }
             mFollowGameObject = mSnakeGameObjects[mIndex - 1];
         }
