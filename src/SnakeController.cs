@@ -209,11 +209,11 @@ public class SnakeController : MonoBehaviour
                         // PlayGame; the obstacle branch of OnTriggerEnter repeats the same steps.
                         mIsMoveForward = false;
                         //gamescene
-                        GameObject mGameCamara = GameObject.Find("GameSceneCanvas/GameAI").gameObject;
-                        if (mGameCamara != null)
+                        GameObject mGameAI = GameObject.Find("GameSceneCanvas/GameAI").gameObject;
+                        if (mGameAI != null)
                         {
-                            mGameCamara.GetComponent<GameAI>().enabled = true;
-                            mGameCamara.GetComponent<GameAI>().SetIsPlayAudio(true);
+                            mGameAI.GetComponent<GameAI>().enabled = true;
+                            mGameAI.GetComponent<GameAI>().SetIsPlayAudio(true);
                         }
                         DDLoadLevel.PopScene(1);
                         GameObject mGameScene = GameObject.Find("GameSceneCanvas/GameSceneParent").gameObject;
@@ -581,12 +581,12 @@ public class SnakeController : MonoBehaviour
         {
             // The magnet effect is parented to the head at its origin and destroyed after 6
             // seconds; the reference is kept so that an obstacle or the door can remove it early.
-            GameObject mBackgorund = Instantiate(mMagnetEffect) as GameObject;
-            mBackgorund.transform.parent = transform;
-            mBackgorund.transform.localPosition = new Vector3(0, 0, 0);
-            mBackgorund.transform.localScale = new Vector3(1, 1, 1);
-            mShowMagnetEffect = mBackgorund;
-            Destroy(mBackgorund.gameObject, 6);
+            GameObject tempMagnetEffect = Instantiate(mMagnetEffect) as GameObject;
+            tempMagnetEffect.transform.parent = transform;
+            tempMagnetEffect.transform.localPosition = new Vector3(0, 0, 0);
+            tempMagnetEffect.transform.localScale = new Vector3(1, 1, 1);
+            mShowMagnetEffect = tempMagnetEffect;
+            Destroy(tempMagnetEffect.gameObject, 6);
             Destroy(collider.gameObject);
             mThroughSceneAIGameObject.ShowMagnetEnergy();
         }
@@ -615,22 +615,22 @@ public class SnakeController : MonoBehaviour
                     Destroy(mShowMagnetEffect);
                 }
             }
-            GameObject player = GamePool.Spawn碰撞到障碍失败的特效_FailedEffect(this).gameObject;
+            GameObject tempFailedEffect = GamePool.Spawn碰撞到障碍失败的特效_FailedEffect(this).gameObject;
             GamePool.SpawnPlayAudio_失败的声音(this);
-            player.transform.position = mFailedEffect.transform.position;
-            player.transform.localScale = new Vector3(1, 1, 1);
-            player.layer = 17;
+            tempFailedEffect.transform.position = mFailedEffect.transform.position;
+            tempFailedEffect.transform.localScale = new Vector3(1, 1, 1);
+            tempFailedEffect.layer = 17;
             GamePref.sInstance.mGameState = GamePref.GameState.EndThrough;
             // After one second, the same return to the main game runs as at the end of the exit
             // animation.
             _DDDelayExtention.DelayCall(this, 1, () =>
             {
                 //gamescene
-                GameObject mGameCamara = GameObject.Find("GameSceneCanvas/GameAI").gameObject;
-                if (mGameCamara != null)
+                GameObject mGameAI = GameObject.Find("GameSceneCanvas/GameAI").gameObject;
+                if (mGameAI != null)
                 {
-                    mGameCamara.GetComponent<GameAI>().enabled = true;
-                    mGameCamara.GetComponent<GameAI>().SetIsPlayAudio(true);
+                    mGameAI.GetComponent<GameAI>().enabled = true;
+                    mGameAI.GetComponent<GameAI>().SetIsPlayAudio(true);
                 }
                 DDLoadLevel.PopScene(1);
                 GameObject mGameScene = GameObject.Find("GameSceneCanvas/GameSceneParent").gameObject;
