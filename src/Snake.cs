@@ -387,7 +387,7 @@ public class Snake : MonoBehaviour
         if (collider.gameObject.tag == "Magnet")
         {
             mController.DeleteOccupyPosition(collider.gameObject);
-            GameObject aMagnetEffect = Instantiate(mMagnetEffect) as GameObject;
+            GameObject aMagnetEffect = Instantiate(mMagnetEffect);
             aMagnetEffect.transform.parent = transform;
             aMagnetEffect.transform.localPosition = new Vector3(0, 0, 0);
             aMagnetEffect.transform.localScale = new Vector3(1, 1, 1);
@@ -430,7 +430,7 @@ public class Snake : MonoBehaviour
                     }
                     // The obstacle is deactivated, not destroyed.
                     collider.gameObject.SetActive(false);
-                    GameObject aEffct = Instantiate(tempObj) as GameObject;
+                    GameObject aEffct = Instantiate(tempObj);
                     aEffct.transform.parent = collider.gameObject.transform.parent.transform;
                     aEffct.transform.localScale = new Vector3(1, 1, 1);
                     aEffct.transform.position = collider.gameObject.GetComponent<RocketEffect>().GetPosition().position;
@@ -607,7 +607,7 @@ public class Snake : MonoBehaviour
         for (int i = tempAddBombCount - 1; i >= GamePref.sInstance.mSnakeBodyCount; i--)
         {
             // mSkinIndex is used as 1-based here, so skin 1 uses index 0 of mSnakeBodyEffect.
-            GameObject aEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]) as GameObject;
+            GameObject aEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]);
             aEffct.transform.parent = mSnakeBody[i].transform.parent.transform;
             aEffct.transform.localScale = new Vector3(1, 1, 1);
             aEffct.transform.localPosition = mSnakeBody[i].transform.localPosition;
@@ -660,7 +660,7 @@ public class Snake : MonoBehaviour
 
             for (int i = tempAddBombCount - 1; i >= GamePref.sInstance.mSnakeBodyCount; i--)
             {
-                GameObject tempEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]) as GameObject;
+                GameObject tempEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]);
                 tempEffct.transform.parent = mSnakeBody[i].transform.parent.transform;
                 tempEffct.transform.localScale = new Vector3(1, 1, 1);
                 tempEffct.transform.localPosition = mSnakeBody[i].transform.localPosition;
@@ -676,7 +676,7 @@ public class Snake : MonoBehaviour
             GamePref.sInstance.mSnakeBodyCount = 2;
             for (int i = tempAddBombCount - 1; i >= GamePref.sInstance.mSnakeBodyCount; i--)
             {
-                GameObject tempEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]) as GameObject;
+                GameObject tempEffct = Instantiate(mSnakeBodyEffect[GamePref.sInstance.mSkinIndex - 1]);
                 tempEffct.transform.parent = mSnakeBody[i].transform.parent.transform;
                 tempEffct.transform.localScale = new Vector3(1, 1, 1);
                 tempEffct.transform.localPosition = mSnakeBody[i].transform.localPosition;
@@ -861,7 +861,7 @@ public class Snake : MonoBehaviour
 
     private void CreateSuccseeedEffect()
     {
-        GameObject aSuccseeedEffect = Instantiate(mSuccseeedEffect) as GameObject;
+        GameObject aSuccseeedEffect = Instantiate(mSuccseeedEffect);
         aSuccseeedEffect.transform.parent = mController.gameObject.transform.parent.transform;
         aSuccseeedEffect.transform.localScale = new Vector3(1, 1, 1);
         aSuccseeedEffect.transform.localPosition = new Vector3(0, -1301f, -4438f);

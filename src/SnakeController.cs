@@ -581,7 +581,7 @@ public class SnakeController : MonoBehaviour
         {
             // The magnet effect is parented to the head at its origin and destroyed after 6
             // seconds; the reference is kept so that an obstacle or the door can remove it early.
-            GameObject tempMagnetEffect = Instantiate(mMagnetEffect) as GameObject;
+            GameObject tempMagnetEffect = Instantiate(mMagnetEffect);
             tempMagnetEffect.transform.parent = transform;
             tempMagnetEffect.transform.localPosition = new Vector3(0, 0, 0);
             tempMagnetEffect.transform.localScale = new Vector3(1, 1, 1);
@@ -737,7 +737,7 @@ public class SnakeController : MonoBehaviour
     /// </summary>
     private void CreateRocket()
     {
-        GameObject go = Instantiate(mRocketPrefab) as GameObject;
+        GameObject go = Instantiate(mRocketPrefab);
         go.transform.parent = GameObject.Find("ThroughSceneCanvas/ThroughParent/RewardProp").transform;
         go.transform.position = gameObject.transform.position;
         go.transform.localScale = new Vector3(1, 1, 1);
