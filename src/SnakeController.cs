@@ -278,8 +278,7 @@ public class SnakeController : MonoBehaviour
                     }
                     // Killing id 500 stops any turn still in progress before the new one starts.
                     DOTween.Kill(500);
-                    Vector3 Touchpos = touch.Position;
-                    mTargetPos = Touchpos;
+                    mTargetPos = touch.Position;
                     // Direction from head to tap. Atan2(x, y) measures the angle clockwise from
                     // the up axis: a tap straight to the right (dx 100, dy 0) gives 90°, and
                     // TurnTo rotates to -90° around z so that the head's up axis points right.
