@@ -554,10 +554,10 @@ public class Snake : MonoBehaviour
     /// </summary>
     private void GameOverShow()
     {
-        GameObject aFa = GamePool.Spawn碰撞到障碍失败的特效_FailedEffect(this).gameObject;
-        aFa.transform.position = mFailedEffect.transform.position;
-        aFa.transform.localScale = new Vector3(1, 1, 1);
-        aFa.layer = 11;
+        GameObject aFailedEffect = GamePool.Spawn碰撞到障碍失败的特效_FailedEffect(this).gameObject;
+        aFailedEffect.transform.position = mFailedEffect.transform.position;
+        aFailedEffect.transform.localScale = new Vector3(1, 1, 1);
+        aFailedEffect.layer = 11;
         if (GamePref.sInstance.mGameState != GamePref.GameState.GameSuccseeed)
         {
             if (GamePref.sInstance.mGameState != GamePref.GameState.StartSuccseeed)
