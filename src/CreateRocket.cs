@@ -64,11 +64,11 @@ public class CreateRocket : MonoBehaviour
 			else
 			{
 				Obstacles[] componentsInChildren2 = this.mObstacleParent.GetComponentsInChildren<Obstacles>();
-				for (int j = 0; j < componentsInChildren2.Length; j++)
+				for (int i = 0; i < componentsInChildren2.Length; i++)
 				{
-					if (Vector3.Distance(position, componentsInChildren2[j].gameObject.transform.position) < 1.5f)
+					if (Vector3.Distance(position, componentsInChildren2[i].gameObject.transform.position) < 1.5f)
 					{
-						list.Add(componentsInChildren2[j].gameObject);
+						list.Add(componentsInChildren2[i].gameObject);
 					}
 				}
 			}
@@ -87,9 +87,9 @@ public class CreateRocket : MonoBehaviour
 					// Layers are written onto the source effect object before it is copied, so the
 					// instance inherits the layer of the collider that was hit.
 					Transform[] componentsInChildren3 = rocketEffect.GetComponentsInChildren<Transform>();
-					for (int k = 0; k < componentsInChildren3.Length; k++)
+					for (int i = 0; i < componentsInChildren3.Length; i++)
 					{
-						componentsInChildren3[k].gameObject.layer = collider.gameObject.layer;
+						componentsInChildren3[i].gameObject.layer = collider.gameObject.layer;
 					}
 					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
 					gameObject.transform.parent = this.mObstacleParent.transform;
@@ -99,16 +99,16 @@ public class CreateRocket : MonoBehaviour
 					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
 					gameObject.transform.position = list[0].gameObject.transform.position;
 					CandyEffect[] componentsInChildren4 = gameObject.GetComponentsInChildren<CandyEffect>();
-					for (int l = 0; l < componentsInChildren4.Length; l++)
+					for (int i = 0; i < componentsInChildren4.Length; i++)
 					{
-						componentsInChildren4[l].transform.localScale = componentsInChildren4[l].transform.localScale * mRocketEffectScale;
+						componentsInChildren4[i].transform.localScale = componentsInChildren4[i].transform.localScale * mRocketEffectScale;
 					}
 					if (showMaterial != null)
 					{
 						Renderer[] componentsInChildren5 = gameObject.GetComponentsInChildren<Renderer>();
-						for (int m = 0; m < componentsInChildren5.Length; m++)
+						for (int i = 0; i < componentsInChildren5.Length; i++)
 						{
-							componentsInChildren5[m].material = showMaterial;
+							componentsInChildren5[i].material = showMaterial;
 						}
 					}
 				}
@@ -127,25 +127,25 @@ public class CreateRocket : MonoBehaviour
 				if (rocketEffect2 != null)
 				{
 					Transform[] componentsInChildren6 = rocketEffect2.GetComponentsInChildren<Transform>();
-					for (int n = 0; n < componentsInChildren6.Length; n++)
+					for (int i = 0; i < componentsInChildren6.Length; i++)
 					{
-						componentsInChildren6[n].gameObject.layer = collider.gameObject.layer;
+						componentsInChildren6[i].gameObject.layer = collider.gameObject.layer;
 					}
 					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect2);
 					gameObject2.transform.parent = this.mObstacleParent.transform;
 					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
 					gameObject2.transform.position = collider.transform.position;
 					CandyEffect[] componentsInChildren7 = gameObject2.GetComponentsInChildren<CandyEffect>();
-					for (int num = 0; num < componentsInChildren7.Length; num++)
+					for (int i = 0; i < componentsInChildren7.Length; i++)
 					{
-						componentsInChildren7[num].transform.localScale = componentsInChildren7[num].transform.localScale * mRocketEffectScale2;
+						componentsInChildren7[i].transform.localScale = componentsInChildren7[i].transform.localScale * mRocketEffectScale2;
 					}
 					if (showMaterial2 != null)
 					{
 						Renderer[] componentsInChildren8 = gameObject2.GetComponentsInChildren<Renderer>();
-						for (int num2 = 0; num2 < componentsInChildren8.Length; num2++)
+						for (int i = 0; i < componentsInChildren8.Length; i++)
 						{
-							componentsInChildren8[num2].material = showMaterial2;
+							componentsInChildren8[i].material = showMaterial2;
 						}
 					}
 				}
@@ -161,25 +161,25 @@ public class CreateRocket : MonoBehaviour
 				if (rocketEffect3 != null)
 				{
 					Transform[] componentsInChildren9 = rocketEffect3.GetComponentsInChildren<Transform>();
-					for (int num3 = 0; num3 < componentsInChildren9.Length; num3++)
+					for (int i = 0; i < componentsInChildren9.Length; i++)
 					{
-						componentsInChildren9[num3].gameObject.layer = collider.gameObject.layer;
+						componentsInChildren9[i].gameObject.layer = collider.gameObject.layer;
 					}
 					GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect3);
 					gameObject3.transform.parent = this.mObstacleParent.transform;
 					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
 					gameObject3.transform.position = collider.gameObject.transform.parent.transform.position;
 					CandyEffect[] componentsInChildren10 = gameObject3.GetComponentsInChildren<CandyEffect>();
-					for (int num4 = 0; num4 < componentsInChildren10.Length; num4++)
+					for (int i = 0; i < componentsInChildren10.Length; i++)
 					{
-						componentsInChildren10[num4].transform.localScale = componentsInChildren10[num4].transform.localScale * mRocketEffectScale3;
+						componentsInChildren10[i].transform.localScale = componentsInChildren10[i].transform.localScale * mRocketEffectScale3;
 					}
 					if (showMaterial3 != null)
 					{
 						Renderer[] componentsInChildren11 = gameObject3.GetComponentsInChildren<Renderer>();
-						for (int num5 = 0; num5 < componentsInChildren11.Length; num5++)
+						for (int i = 0; i < componentsInChildren11.Length; i++)
 						{
-							componentsInChildren11[num5].material = showMaterial3;
+							componentsInChildren11[i].material = showMaterial3;
 						}
 					}
 				}
@@ -221,16 +221,16 @@ public class CreateRocket : MonoBehaviour
 		if (go.name == "SingleCircularEnd")
 		{
 			GameObject[] childObstacles2 = go.transform.parent.gameObject.GetComponent<SpecialObstaclesType>().getchildObstacles();
-			for (int j = 13; j > 0; j--)
+			for (int i = 13; i > 0; i--)
 			{
-				if (childObstacles2[j] != null)
+				if (childObstacles2[i] != null)
 				{
-					if (childObstacles2[j].name == "SingleCircularStart")
+					if (childObstacles2[i].name == "SingleCircularStart")
 					{
-						childObstacles2[j].name = "SingleCircularStartEnd";
+						childObstacles2[i].name = "SingleCircularStartEnd";
 						break;
 					}
-					childObstacles2[j].name = "SingleCircularEnd";
+					childObstacles2[i].name = "SingleCircularEnd";
 					break;
 				}
 			}
