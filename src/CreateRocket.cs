@@ -42,7 +42,7 @@ public class CreateRocket : MonoBehaviour
 			this.mIsMove = false;
 			GamePool.SpawnPlayAudio_导弹炸的声音(this);
 			base.GetComponent<BoxCollider>().enabled = false;
-			List<GameObject> list = new List<GameObject>();
+			List<GameObject> nearbyObstacles = new List<GameObject>();
 			// The blast centre is the rocket's position at the moment of contact.
 			Vector3 position = base.transform.position;
 			// With special obstacles enabled, only obstacles under the first SpecialObstaclesType
@@ -50,102 +50,102 @@ public class CreateRocket : MonoBehaviour
 			// parent is considered.
 			if (GamePref.sInstance.mCreateSpecialObstacles)
 			{
-				Obstacles[] componentsInChildren = this.mObstacleParent.GetComponentInChildren<SpecialObstaclesType>().GetComponentsInChildren<Obstacles>();
-				for (int i = 0; i < componentsInChildren.Length; i++)
+				Obstacles[] obstacles = this.mObstacleParent.GetComponentInChildren<SpecialObstaclesType>().GetComponentsInChildren<Obstacles>();
+				for (int i = 0; i < obstacles.Length; i++)
 				{
 					// The comparison is strict: an obstacle 1.2 units away is blasted, but one
 					// exactly 1.5 away is not.
-					if (Vector3.Distance(position, componentsInChildren[i].gameObject.transform.position) < 1.5f)
+					if (Vector3.Distance(position, obstacles[i].gameObject.transform.position) < 1.5f)
 					{
-						list.Add(componentsInChildren[i].gameObject);
+						nearbyObstacles.Add(obstacles[i].gameObject);
 					}
 				}
 			}
 			else
 			{
-				Obstacles[] componentsInChildren2 = this.mObstacleParent.GetComponentsInChildren<Obstacles>();
-				for (int i = 0; i < componentsInChildren2.Length; i++)
+				Obstacles[] obstacles = this.mObstacleParent.GetComponentsInChildren<Obstacles>();
+				for (int i = 0; i < obstacles.Length; i++)
 				{
-					if (Vector3.Distance(position, componentsInChildren2[i].gameObject.transform.position) < 1.5f)
+					if (Vector3.Distance(position, obstacles[i].gameObject.transform.position) < 1.5f)
 					{
-						list.Add(componentsInChildren2[i].gameObject);
+						nearbyObstacles.Add(obstacles[i].gameObject);
 					}
 				}
 			}
 			// The obstacle that was hit is handled once, below, even when it lies within the blast.
-			list.Remove((collider.gameObject.GetComponent<Obstacles>() != null) ? collider.gameObject : collider.gameObject.transform.parent.gameObject);
+			nearbyObstacles.Remove((collider.gameObject.GetComponent<Obstacles>() != null) ? collider.gameObject : collider.gameObject.transform.parent.gameObject);
 			// Each pass handles the head of the list and then removes it, until the list is empty.
-			while (list != null && list.Count > 0)
+			while (nearbyObstacles != null && nearbyObstacles.Count > 0)
 			{
-				this.DestroySnake(list[0]);
-				GameObject rocketEffect = list[0].gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
-				Material showMaterial = list[0].gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
-				float mRocketEffectScale = list[0].gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				this.DestroySnake(nearbyObstacles[0]);
+				GameObject rocketEffect = nearbyObstacles[0].gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial = nearbyObstacles[0].gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float rocketEffectScale = nearbyObstacles[0].gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
 				// A missing effect only skips the visuals; the obstacle is still destroyed below.
 				if (rocketEffect != null)
 				{
 					// Layers are written onto the source effect object before it is copied, so the
 					// instance inherits the layer of the collider that was hit.
-					Transform[] componentsInChildren3 = rocketEffect.GetComponentsInChildren<Transform>();
-					for (int i = 0; i < componentsInChildren3.Length; i++)
+					Transform[] effectTransforms = rocketEffect.GetComponentsInChildren<Transform>();
+					for (int i = 0; i < effectTransforms.Length; i++)
 					{
-						componentsInChildren3[i].gameObject.layer = collider.gameObject.layer;
+						effectTransforms[i].gameObject.layer = collider.gameObject.layer;
 					}
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
-					gameObject.transform.parent = this.mObstacleParent.transform;
+					GameObject effect = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
+					effect.transform.parent = this.mObstacleParent.transform;
 					// Scale is reset to 1 after reparenting, and then each CandyEffect child is
 					// multiplied by the obstacle's mRocketEffectScale; for example, a child at
 					// scale 2 with a factor of 0.5 ends at 1.
-					gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject.transform.position = list[0].gameObject.transform.position;
-					CandyEffect[] componentsInChildren4 = gameObject.GetComponentsInChildren<CandyEffect>();
-					for (int i = 0; i < componentsInChildren4.Length; i++)
+					effect.transform.localScale = new Vector3(1f, 1f, 1f);
+					effect.transform.position = nearbyObstacles[0].gameObject.transform.position;
+					CandyEffect[] candyEffects = effect.GetComponentsInChildren<CandyEffect>();
+					for (int i = 0; i < candyEffects.Length; i++)
 					{
-						componentsInChildren4[i].transform.localScale = componentsInChildren4[i].transform.localScale * mRocketEffectScale;
+						candyEffects[i].transform.localScale = candyEffects[i].transform.localScale * rocketEffectScale;
 					}
 					if (showMaterial != null)
 					{
-						Renderer[] componentsInChildren5 = gameObject.GetComponentsInChildren<Renderer>();
-						for (int i = 0; i < componentsInChildren5.Length; i++)
+						Renderer[] renderers = effect.GetComponentsInChildren<Renderer>();
+						for (int i = 0; i < renderers.Length; i++)
 						{
-							componentsInChildren5[i].material = showMaterial;
+							renderers[i].material = showMaterial;
 						}
 					}
 				}
-				UnityEngine.Object.Destroy(list[0].gameObject);
-				list.RemoveAt(0);
+				UnityEngine.Object.Destroy(nearbyObstacles[0].gameObject);
+				nearbyObstacles.RemoveAt(0);
 			}
 			// The hit collider also gets the effect. If it carries Obstacles, it is the obstacle;
 			// otherwise its parent is treated as the obstacle.
 			if (collider.gameObject.GetComponent<Obstacles>() != null)
 			{
 				this.DestroySnake(collider.gameObject);
-				GameObject rocketEffect2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
-				Material showMaterial2 = collider.gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
-				float mRocketEffectScale2 = collider.gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				GameObject rocketEffect = collider.gameObject.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial = collider.gameObject.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float rocketEffectScale = collider.gameObject.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
 				// As in the list loop, a missing effect only skips the visuals.
-				if (rocketEffect2 != null)
+				if (rocketEffect != null)
 				{
-					Transform[] componentsInChildren6 = rocketEffect2.GetComponentsInChildren<Transform>();
-					for (int i = 0; i < componentsInChildren6.Length; i++)
+					Transform[] effectTransforms = rocketEffect.GetComponentsInChildren<Transform>();
+					for (int i = 0; i < effectTransforms.Length; i++)
 					{
-						componentsInChildren6[i].gameObject.layer = collider.gameObject.layer;
+						effectTransforms[i].gameObject.layer = collider.gameObject.layer;
 					}
-					GameObject gameObject2 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect2);
-					gameObject2.transform.parent = this.mObstacleParent.transform;
-					gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject2.transform.position = collider.transform.position;
-					CandyEffect[] componentsInChildren7 = gameObject2.GetComponentsInChildren<CandyEffect>();
-					for (int i = 0; i < componentsInChildren7.Length; i++)
+					GameObject effect = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
+					effect.transform.parent = this.mObstacleParent.transform;
+					effect.transform.localScale = new Vector3(1f, 1f, 1f);
+					effect.transform.position = collider.transform.position;
+					CandyEffect[] candyEffects = effect.GetComponentsInChildren<CandyEffect>();
+					for (int i = 0; i < candyEffects.Length; i++)
 					{
-						componentsInChildren7[i].transform.localScale = componentsInChildren7[i].transform.localScale * mRocketEffectScale2;
+						candyEffects[i].transform.localScale = candyEffects[i].transform.localScale * rocketEffectScale;
 					}
-					if (showMaterial2 != null)
+					if (showMaterial != null)
 					{
-						Renderer[] componentsInChildren8 = gameObject2.GetComponentsInChildren<Renderer>();
-						for (int i = 0; i < componentsInChildren8.Length; i++)
+						Renderer[] renderers = effect.GetComponentsInChildren<Renderer>();
+						for (int i = 0; i < renderers.Length; i++)
 						{
-							componentsInChildren8[i].material = showMaterial2;
+							renderers[i].material = showMaterial;
 						}
 					}
 				}
@@ -155,31 +155,31 @@ public class CreateRocket : MonoBehaviour
 			{
 				// In this branch the effect settings come from the parent's RocketEffect, the
 				// effect is placed at the parent's position, and DestroySnake is not run.
-				GameObject rocketEffect3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetRocketEffect();
-				Material showMaterial3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetShowMaterial();
-				float mRocketEffectScale3 = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
-				if (rocketEffect3 != null)
+				GameObject rocketEffect = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetRocketEffect();
+				Material showMaterial = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().GetShowMaterial();
+				float rocketEffectScale = collider.gameObject.transform.parent.GetComponentInChildren<RocketEffect>().mRocketEffectScale;
+				if (rocketEffect != null)
 				{
-					Transform[] componentsInChildren9 = rocketEffect3.GetComponentsInChildren<Transform>();
-					for (int i = 0; i < componentsInChildren9.Length; i++)
+					Transform[] effectTransforms = rocketEffect.GetComponentsInChildren<Transform>();
+					for (int i = 0; i < effectTransforms.Length; i++)
 					{
-						componentsInChildren9[i].gameObject.layer = collider.gameObject.layer;
+						effectTransforms[i].gameObject.layer = collider.gameObject.layer;
 					}
-					GameObject gameObject3 = UnityEngine.Object.Instantiate<GameObject>(rocketEffect3);
-					gameObject3.transform.parent = this.mObstacleParent.transform;
-					gameObject3.transform.localScale = new Vector3(1f, 1f, 1f);
-					gameObject3.transform.position = collider.gameObject.transform.parent.transform.position;
-					CandyEffect[] componentsInChildren10 = gameObject3.GetComponentsInChildren<CandyEffect>();
-					for (int i = 0; i < componentsInChildren10.Length; i++)
+					GameObject effect = UnityEngine.Object.Instantiate<GameObject>(rocketEffect);
+					effect.transform.parent = this.mObstacleParent.transform;
+					effect.transform.localScale = new Vector3(1f, 1f, 1f);
+					effect.transform.position = collider.gameObject.transform.parent.transform.position;
+					CandyEffect[] candyEffects = effect.GetComponentsInChildren<CandyEffect>();
+					for (int i = 0; i < candyEffects.Length; i++)
 					{
-						componentsInChildren10[i].transform.localScale = componentsInChildren10[i].transform.localScale * mRocketEffectScale3;
+						candyEffects[i].transform.localScale = candyEffects[i].transform.localScale * rocketEffectScale;
 					}
-					if (showMaterial3 != null)
+					if (showMaterial != null)
 					{
-						Renderer[] componentsInChildren11 = gameObject3.GetComponentsInChildren<Renderer>();
-						for (int i = 0; i < componentsInChildren11.Length; i++)
+						Renderer[] renderers = effect.GetComponentsInChildren<Renderer>();
+						for (int i = 0; i < renderers.Length; i++)
 						{
-							componentsInChildren11[i].material = showMaterial3;
+							renderers[i].material = showMaterial;
 						}
 					}
 				}
@@ -220,17 +220,17 @@ public class CreateRocket : MonoBehaviour
 		}
 		if (go.name == "SingleCircularEnd")
 		{
-			GameObject[] childObstacles2 = go.transform.parent.gameObject.GetComponent<SpecialObstaclesType>().getchildObstacles();
+			GameObject[] childObstacles = go.transform.parent.gameObject.GetComponent<SpecialObstaclesType>().getchildObstacles();
 			for (int i = 13; i > 0; i--)
 			{
-				if (childObstacles2[i] != null)
+				if (childObstacles[i] != null)
 				{
-					if (childObstacles2[i].name == "SingleCircularStart")
+					if (childObstacles[i].name == "SingleCircularStart")
 					{
-						childObstacles2[i].name = "SingleCircularStartEnd";
+						childObstacles[i].name = "SingleCircularStartEnd";
 						break;
 					}
-					childObstacles2[i].name = "SingleCircularEnd";
+					childObstacles[i].name = "SingleCircularEnd";
 					break;
 				}
 			}
