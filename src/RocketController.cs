@@ -63,11 +63,11 @@ public class RocketController : MonoBehaviour {
 
             // This sets layers on the effect object itself before copying, so every instance
             // inherits the obstacle's layer.
-            Transform[] obstacleTransform = effect.GetComponentsInChildren<Transform>();
+            Transform[] effectTransforms = effect.GetComponentsInChildren<Transform>();
 
-            for (int i = 0; i < obstacleTransform.Length; i++) {
+            for (int i = 0; i < effectTransforms.Length; i++) {
 
-                obstacleTransform[i].gameObject.layer = collider.gameObject.layer;
+                effectTransforms[i].gameObject.layer = collider.gameObject.layer;
 
             }
 
@@ -77,16 +77,16 @@ public class RocketController : MonoBehaviour {
             collider.gameObject.SetActive(false);
 
 
-            GameObject obstacle = Instantiate(effect);
+            GameObject effectCopy = Instantiate(effect);
             // Parent first, then local scale 1, then world position from the obstacle's marker.
-            obstacle.transform.parent = collider.gameObject.transform.parent.transform;
-            obstacle.transform.localScale = new Vector3(1, 1, 1);
-            obstacle.transform.position = collider.gameObject.GetComponent<RocketEffect>().GetPosition().position;
+            effectCopy.transform.parent = collider.gameObject.transform.parent.transform;
+            effectCopy.transform.localScale = new Vector3(1, 1, 1);
+            effectCopy.transform.position = collider.gameObject.GetComponent<RocketEffect>().GetPosition().position;
 
             // A null material means the obstacle picked none, so the effect keeps its own
             // materials.
             if (material != null) {
-                Renderer[] renderers = obstacle.GetComponentsInChildren<Renderer>();
+                Renderer[] renderers = effectCopy.GetComponentsInChildren<Renderer>();
 
                 for (int i = 0; i < renderers.Length; i++) {
 
@@ -123,11 +123,11 @@ public class RocketController : MonoBehaviour {
 
 
 
-            Transform[] obstacleTransform = effect.GetComponentsInChildren<Transform>();
+            Transform[] effectTransforms = effect.GetComponentsInChildren<Transform>();
 
-            for (int i = 0; i < obstacleTransform.Length; i++) {
+            for (int i = 0; i < effectTransforms.Length; i++) {
 
-                obstacleTransform[i].gameObject.layer = collider.gameObject.layer;
+                effectTransforms[i].gameObject.layer = collider.gameObject.layer;
 
             }
 
@@ -136,13 +136,13 @@ public class RocketController : MonoBehaviour {
             collider.gameObject.SetActive(false);
 
 
-            GameObject obstacle = Instantiate(effect);
-            obstacle.transform.parent = collider.gameObject.transform.parent.transform;
-            obstacle.transform.localScale = new Vector3(1, 1, 1);
-            obstacle.transform.position = collider.gameObject.GetComponent<RocketEffect>().GetPosition().position;
+            GameObject effectCopy = Instantiate(effect);
+            effectCopy.transform.parent = collider.gameObject.transform.parent.transform;
+            effectCopy.transform.localScale = new Vector3(1, 1, 1);
+            effectCopy.transform.position = collider.gameObject.GetComponent<RocketEffect>().GetPosition().position;
 
             if (material != null) {
-                Renderer[] renderers = obstacle.GetComponentsInChildren<Renderer>();
+                Renderer[] renderers = effectCopy.GetComponentsInChildren<Renderer>();
 
                 for (int i = 0; i < renderers.Length; i++) {
 
