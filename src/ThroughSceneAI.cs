@@ -154,10 +154,10 @@ public class ThroughSceneAI : MonoBehaviour
         // Worked example, assuming the tall-screen branch of GetPositionAtFullScreen on a 720×1440
         // screen. The y value at 100 is 720, and atan(720 / 1110) is about 32.97°. That rounds to
         // 33, and adding 1 gives 34, so the vertical field of view becomes 68°.
-        float tempX = GetPositionAtFullScreen(0, 100).y;
-        float tempXAngle = Mathf.Atan(tempX / 1110) * Mathf.Rad2Deg;
+        float tempY = GetPositionAtFullScreen(0, 100).y;
+        float tempYAngle = Mathf.Atan(tempY / 1110) * Mathf.Rad2Deg;
         float tempRatio = Screen.height / (Screen.width * 1f);
-        float tempCameraField = Mathf.RoundToInt(tempXAngle) + 1;
+        float tempCameraField = Mathf.RoundToInt(tempYAngle) + 1;
         // Doubling turns the half-angle computed above into the full vertical angle, which Unity's
         // fieldOfView expects.
         mCameras.fieldOfView = tempCameraField * 2;
@@ -729,7 +729,7 @@ public class ThroughSceneAI : MonoBehaviour
         float tempNotHeightY = 352;
 
         // Holds a y coordinate, 102 above wall 2's local y; for example, -650 + 102 = -548.
-        float tempSnakeX = mWallGameObjects[2].transform.localPosition.y + 102;
+        float tempSnakeY = mWallGameObjects[2].transform.localPosition.y + 102;
 
         int mSpecialObstaclesTypeIndex = Random.Range(0, mSpecialObstaclesType);
 
@@ -749,55 +749,55 @@ public class ThroughSceneAI : MonoBehaviour
         switch (mSpecialObstaclesTypeIndex)
         {
             case 0:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
             case 1:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
             case 2:
-                tempCreateSnake.transform.localPosition = new Vector3(-133, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(-133, tempSnakeY, 0);
                 break;
             case 3:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
             case 4:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
 
             case 5:
-                tempCreateSnake.transform.localPosition = new Vector3(114, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(114, tempSnakeY, 0);
                 break;
             case 6:
-                tempCreateSnake.transform.localPosition = new Vector3(-317.5f, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(-317.5f, tempSnakeY, 0);
                 break;
             case 7:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
             case 8:
-                tempCreateSnake.transform.localPosition = new Vector3(-99, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(-99, tempSnakeY, 0);
                 break;
 
             case 9:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
 
             case 10:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
 
             case 11:
-                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(0, tempSnakeY, 0);
                 break;
             case 12:
-                tempCreateSnake.transform.localPosition = new Vector3(112, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(112, tempSnakeY, 0);
                 break;
 
             case 13:
-                tempCreateSnake.transform.localPosition = new Vector3(-68, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(-68, tempSnakeY, 0);
                 break;
 
             case 14:
-                tempCreateSnake.transform.localPosition = new Vector3(200, tempSnakeX, 0);
+                tempCreateSnake.transform.localPosition = new Vector3(200, tempSnakeY, 0);
                 break;
 
             default:
