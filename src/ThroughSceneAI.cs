@@ -490,7 +490,7 @@ public class ThroughSceneAI : MonoBehaviour
         {
             for (int j = 0; j < aVertical; j++)
             {
-                GameObject tempReward = Instantiate(mCoin) as GameObject;
+                GameObject tempReward = Instantiate(mCoin);
                 tempReward.transform.parent = mRewardPropParent.transform;
                 tempReward.transform.localScale = new Vector3(1, 1, 1);
                 tempReward.transform.localPosition = new Vector3(aStartX + aRewardSize * i, aStartY - j * aRewardSize, 0);
@@ -561,7 +561,7 @@ public class ThroughSceneAI : MonoBehaviour
         {
             case "Dowm":
 
-                GameObject tempCreateSnake = GameObject.Instantiate(mSnake) as GameObject;
+                GameObject tempCreateSnake = GameObject.Instantiate(mSnake);
                 tempCreateSnake.transform.parent = mSnakeParent.transform;
                 tempCreateSnake.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 tempCreateSnake.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex];
@@ -580,7 +580,7 @@ public class ThroughSceneAI : MonoBehaviour
                 mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightUpPosition = new Vector3(tempCreateSnake.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnake.transform.localPosition.y + tempNotHeightY / 2, 0);
                 mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightDownPosition = new Vector3(tempCreateSnake.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnake.transform.localPosition.y - tempNotHeightY / 2, 0);
 
-                GameObject tempCreateDoor = GameObject.Instantiate(mDoor) as GameObject;
+                GameObject tempCreateDoor = GameObject.Instantiate(mDoor);
                 // The door goes under mObstacleParent, so scaling that parent in ShowInit and
                 // HideInit also shows and hides it.
                 tempCreateDoor.transform.parent = mObstacleParent.transform;
@@ -592,7 +592,7 @@ public class ThroughSceneAI : MonoBehaviour
 
             case "Up":
 
-                GameObject tempCreateSnakeUp = GameObject.Instantiate(mSnake) as GameObject;
+                GameObject tempCreateSnakeUp = GameObject.Instantiate(mSnake);
                 tempCreateSnakeUp.transform.parent = mSnakeParent.transform;
                 tempCreateSnakeUp.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 tempCreateSnakeUp.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex];
@@ -611,7 +611,7 @@ public class ThroughSceneAI : MonoBehaviour
                 mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightUpPosition = new Vector3(tempCreateSnakeUp.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnakeUp.transform.localPosition.y + tempNotHeightY / 2, 0);
                 mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightDownPosition = new Vector3(tempCreateSnakeUp.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnakeUp.transform.localPosition.y - tempNotHeightY / 2, 0);
 
-                GameObject tempCreateDoorUp = GameObject.Instantiate(mDoor) as GameObject;
+                GameObject tempCreateDoorUp = GameObject.Instantiate(mDoor);
                 tempCreateDoorUp.transform.parent = mObstacleParent.transform;
                 tempCreateDoorUp.transform.localScale = new Vector3(4.0f, 4.0f, 3f);
                 tempCreateDoorUp.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex] - new Vector3(0, 20, 0);
@@ -622,7 +622,7 @@ public class ThroughSceneAI : MonoBehaviour
 
             case "Right":
 
-                GameObject tempCreateSnakeRight = GameObject.Instantiate(mSnake) as GameObject;
+                GameObject tempCreateSnakeRight = GameObject.Instantiate(mSnake);
                 tempCreateSnakeRight.transform.parent = mSnakeParent.transform;
                 tempCreateSnakeRight.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 tempCreateSnakeRight.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex];
@@ -642,7 +642,7 @@ public class ThroughSceneAI : MonoBehaviour
                 mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightDownPosition = new Vector3(tempCreateSnakeRight.transform.localPosition.x + tempNotHeightY / 2, tempCreateSnakeRight.transform.localPosition.y - tempNotHeightX / 2, 0);
 
 
-                GameObject tempCreateDoorRight = GameObject.Instantiate(mDoor) as GameObject;
+                GameObject tempCreateDoorRight = GameObject.Instantiate(mDoor);
                 tempCreateDoorRight.transform.parent = mObstacleParent.transform;
                 tempCreateDoorRight.transform.localScale = new Vector3(4.0f, 4.0f, 3f);
                 tempCreateDoorRight.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex] - new Vector3(20, 0, 0);
@@ -652,7 +652,7 @@ public class ThroughSceneAI : MonoBehaviour
                 break;
 
             case "Left":
-                GameObject tempCreateSnakeLeft = GameObject.Instantiate(mSnake) as GameObject;
+                GameObject tempCreateSnakeLeft = GameObject.Instantiate(mSnake);
                 tempCreateSnakeLeft.transform.parent = mSnakeParent.transform;
                 tempCreateSnakeLeft.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
                 tempCreateSnakeLeft.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex];
@@ -673,7 +673,7 @@ public class ThroughSceneAI : MonoBehaviour
 
 
 
-                GameObject tempCreateDoorLeft = GameObject.Instantiate(mDoor) as GameObject;
+                GameObject tempCreateDoorLeft = GameObject.Instantiate(mDoor);
                 tempCreateDoorLeft.transform.parent = mObstacleParent.transform;
                 tempCreateDoorLeft.transform.localScale = new Vector3(4.0f, 4.0f, 3f);
                 tempCreateDoorLeft.transform.localPosition = tempSnakeVector3[tempSnakeVectorIndex] + new Vector3(20, 0, 0);
@@ -738,7 +738,7 @@ public class ThroughSceneAI : MonoBehaviour
         GamePref.sInstance.mSpecialObstaclesType = mSpecialObstaclesTypeIndex;
 
 
-        GameObject tempCreateSnake = GameObject.Instantiate(mSnake) as GameObject;
+        GameObject tempCreateSnake = GameObject.Instantiate(mSnake);
         tempCreateSnake.transform.parent = mSnakeParent.transform;
         tempCreateSnake.transform.localScale = new Vector3(1.5f, 1.5f, 1.5f);
         tempCreateSnake.name = "Snake";
@@ -815,7 +815,7 @@ public class ThroughSceneAI : MonoBehaviour
         mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightUpPosition = new Vector3(tempCreateSnake.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnake.transform.localPosition.y + tempNotHeightY / 2, 0);
         mSnakeParent.GetComponent<SnakeData>().mNotMoveCurrRightDownPosition = new Vector3(tempCreateSnake.transform.localPosition.x + tempNotHeightX / 2, tempCreateSnake.transform.localPosition.y - tempNotHeightY / 2, 0);
 
-        GameObject tempCreateDoor = GameObject.Instantiate(mDoor) as GameObject;
+        GameObject tempCreateDoor = GameObject.Instantiate(mDoor);
         tempCreateDoor.transform.parent = mObstacleParent.transform;
         tempCreateDoor.transform.localScale = new Vector3(4, 4, 3);
         // The door is always 20 above the snake, as in the Dowm case, and is never turned.
@@ -898,7 +898,7 @@ public class ThroughSceneAI : MonoBehaviour
         // moved -45 in z. It is turned 90° about x and given its parent's layer for itself and its
         // children.
         GamePool.SpawnPlayAudio_落雷的声音(this);
-        GameObject tempEffect = Instantiate(mSnakeEffect) as GameObject;
+        GameObject tempEffect = Instantiate(mSnakeEffect);
         tempEffect.transform.parent = mSnakeParent.transform;
         tempEffect.transform.localPosition = mSnakeGameObject.transform.localPosition + new Vector3(0, 0, -45);
         tempEffect.transform.localScale = new Vector3(1, 1, 1);
