@@ -348,10 +348,10 @@ namespace RENLAVO
             sCanvas.name = "StandAloneVideoAdCanvas";
             GameObject.DontDestroyOnLoad(sCanvas);
 
-            var sButton1 = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonBonus").GetComponent<Button>();
+            var sButtonBonus = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonBonus").GetComponent<Button>();
             // The bonus button reports success and the no-bonus button reports failure. Both
             // destroy the canvas.
-            sButton1.onClick.AddListener(
+            sButtonBonus.onClick.AddListener(
                 () =>
                 {
                     if (aBonusAction != null)
@@ -361,8 +361,8 @@ namespace RENLAVO
                     GameObject.Destroy(sCanvas);
                 });
 
-            var sButton2 = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonNoBonus").GetComponent<Button>();
-            sButton2.onClick.AddListener(
+            var sButtonNoBonus = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonNoBonus").GetComponent<Button>();
+            sButtonNoBonus.onClick.AddListener(
                 () =>
                 {
                     if (aBonusAction != null)
@@ -402,9 +402,9 @@ namespace RENLAVO
 
             GameObject.DontDestroyOnLoad(sCanvas);
 
-            var sButton1 = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonBonus").GetComponent<Button>();
+            var sButtonBonus = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonBonus").GetComponent<Button>();
             // Same button contract as the video ad: bonus reports true, no-bonus reports false.
-            sButton1.onClick.AddListener(
+            sButtonBonus.onClick.AddListener(
                 () =>
                 {
                     if (aBonusAction != null)
@@ -414,8 +414,8 @@ namespace RENLAVO
                     GameObject.Destroy(sCanvas);
                 });
 
-            var sButton2 = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonNoBonus").GetComponent<Button>();
-            sButton2.onClick.AddListener(
+            var sButtonNoBonus = DDTransform.ddexFindDescendant(sCanvas.transform, "/Panel/ButtonNoBonus").GetComponent<Button>();
+            sButtonNoBonus.onClick.AddListener(
                 () =>
                 {
                     if (aBonusAction != null)
