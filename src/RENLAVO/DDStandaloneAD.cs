@@ -145,13 +145,13 @@ namespace RENLAVO
 
             if (this.RewardAdIsReady() == false)
             {
-                DDLog.Log(new object[] { "广告还没有准备好" });
+                DDLog.Log("广告还没有准备好");
                 DDMsg.msgBox("No Ad Fill");
                 callBonusAction(false);
                 return;
             }
 
-            DDLog.Log(new object[] { this._mRewardAdType });
+            DDLog.Log(this._mRewardAdType);
 
             var lastTimeScale = Time.timeScale;
             // Gameplay pauses while the ad is up. Each close callback restores the saved scale.

@@ -13,7 +13,7 @@ namespace RENLAVO
     {
         public void MyAwake()
         {
-            DDLog.Log(new object[] { "MyAwake" });
+            DDLog.Log("MyAwake");
             // Every call adds another handler, so calling twice logs each loaded scene twice.
             SceneManager.sceneLoaded += (newScene, mode) =>
             {
@@ -23,7 +23,7 @@ namespace RENLAVO
 
         public void LogEvent(string eventCategory, string eventAction, string eventLabel, long value)
         {
-            DDLog.Log1(new object[] { "LogEvent", eventCategory, eventAction, eventLabel, value });
+            DDLog.Log1("LogEvent", eventCategory, eventAction, eventLabel, value);
         }
 
         Dictionary<Scene, float> mSceneLoadTime = new Dictionary<Scene, float>();
@@ -36,7 +36,7 @@ namespace RENLAVO
 
         public void LogScreen(string screenTitle)
         {
-            DDLog.Log1(new object[] { "LogScreen", screenTitle });
+            DDLog.Log1("LogScreen", screenTitle);
         }
     }
 }
