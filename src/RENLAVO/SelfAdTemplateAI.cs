@@ -161,7 +161,7 @@ namespace RENLAVO {
                 }
 
                 sSpriteBG = Sprite.Create(tex2d, new Rect(0, 0, tex2d.width, tex2d.height),
-                    new Vector2((float)tex2d.width * 0.5f, (float)tex2d.height * 0.5f));
+                    new Vector2(tex2d.width * 0.5f, tex2d.height * 0.5f));
 
                 // sSpriteBG must be set before the prefab is created, because the new instance's
                 // Start takes it.
