@@ -34,8 +34,8 @@ namespace RENLAVO {
             }
             sb.Append(level).Append('.').AppendLine(t.name);
 
-            foreach (Transform t2 in t) {
-                DumpTransform(t2, sb, level + 1);
+            foreach (Transform child in t) {
+                DumpTransform(child, sb, level + 1);
             }
 
             if (needlog) {
