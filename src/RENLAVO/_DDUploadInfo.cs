@@ -194,8 +194,7 @@ namespace RENLAVO {
         /// </summary>
         public static string GetUploadUrlParams() {
             StringBuilder sb = new StringBuilder();
-            string t
-            = sb.Append(ParamName.adv).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAdVerion())).Append("&")
+            return sb.Append(ParamName.adv).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAdVerion())).Append("&")
             .Append(ParamName.appid).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppID())).Append("&")
             .Append(ParamName.appname).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppName())).Append("&")
             .Append(ParamName.appversion).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppVersion())).Append("&")
@@ -220,7 +219,6 @@ namespace RENLAVO {
             .Append(ParamName.twocountry).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetTwoLetterCountry())).Append("&")
             .Append(ParamName.twolanguage).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetTwoLetterLanguage())).Append("&")
             .Remove(sb.Length - 1, 1).ToString();
-            return t;
         }
 
         /// <summary>
@@ -228,8 +226,7 @@ namespace RENLAVO {
         /// </summary>
         public static string GetResumeUrlParams(float aKeeepSeconds) {
             StringBuilder sb = new StringBuilder();
-            string t
-            = sb.Append(ParamName.adv).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAdVerion())).Append("&")
+            return sb.Append(ParamName.adv).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAdVerion())).Append("&")
             .Append(ParamName.appid).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppID())).Append("&")
             .Append(ParamName.appname).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppName())).Append("&")
             .Append(ParamName.appversion).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetAppVersion())).Append("&")
@@ -255,7 +252,6 @@ namespace RENLAVO {
             .Append(ParamName.twocountry).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetTwoLetterCountry())).Append("&")
             .Append(ParamName.twolanguage).Append('=').Append(WWW.EscapeURL(_DDUploadInfo.GetTwoLetterLanguage())).Append("&")
             .Remove(sb.Length - 1, 1).ToString();
-            return t;
         }
     }
 }
