@@ -12,8 +12,7 @@ namespace RENLAVO {
                 if (sClz == null) {
                     sClz = new AndroidJavaClass("com.dd.DDHXUtil");
                 }
-                string s = sClz.CallStatic<string>("getAppMetaData", null, key);
-                return s;
+                return sClz.CallStatic<string>("getAppMetaData", null, key);
             }
             catch (Exception e) {
                 Debug.Log("出错了KKKKK, ex=" + e);
